@@ -6,7 +6,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 
 using ModemComm.GsmCommunication;
-using PDUTools;
 using SMStextCreator;
 
 namespace GARVIRIA
@@ -43,7 +42,7 @@ namespace GARVIRIA
 	        					{
 	        						if(comboBox_GsmType.SelectedIndex == 0)
 	        						{
-	        							ushort str_max_len = (ushort)SmsTextCreator.GetStrFieldMaxLength(eModuleParam.MP_NEW_PASS);
+	        							ushort str_max_len = (ushort)SmsTextCreator.GetStrFieldMaxLength(eModuleParam.PARAM_NEW_ADMIN_PSW);
 	        							textBox_cfg_NewAdminPass.Text = GetStringParam(str_max_len, cmd_data, ref cnt);
                             		}
                             		else
@@ -68,7 +67,7 @@ namespace GARVIRIA
 	        					{
 	        						if(comboBox_GsmType.SelectedIndex == 0)
 	        						{
-	        							ushort str_max_len = (ushort)SmsTextCreator.GetStrFieldMaxLength(eModuleParam.MP_APN_NAME);
+	        							ushort str_max_len = (ushort)SmsTextCreator.GetStrFieldMaxLength(eModuleParam.PARAM_APN_NAME);
 	        							textBox_cfg_ApnName.Text = GetStringParam(str_max_len, cmd_data, ref cnt);
 	        						}
 	        						else
@@ -110,7 +109,7 @@ namespace GARVIRIA
 	        					{
 	        						if(comboBox_GsmType.SelectedIndex == 0)
 	        						{
-	        							ushort str_max_len = (ushort)SmsTextCreator.GetStrFieldMaxLength(eModuleParam.MP_SERVER_IP);
+	        							ushort str_max_len = (ushort)SmsTextCreator.GetStrFieldMaxLength(eModuleParam.PARAM_MAIN_IP);
 	        							textBox_cfg_IP.Text = GetStringParam(str_max_len, cmd_data, ref cnt);
 	        						}
 	        						else
@@ -544,7 +543,7 @@ namespace GARVIRIA
 
             if (comboBox_Command.SelectedIndex > -1)
             {
-            	if((comboBox_GsmType.SelectedIndex == (int)(CommDevice.COMMS_PRO)) || (comboBox_GsmType.SelectedIndex == (int)(CommDevice.COMMS_ONE)))
+            	if((comboBox_GsmType.SelectedIndex == (int)(GsmType.GSM_2)) || (comboBox_GsmType.SelectedIndex == (int)(GsmType.GSM_3)))
             	{
 		            if (cmd_id > 0)
 		            {
@@ -552,7 +551,7 @@ namespace GARVIRIA
 		            }
 		        }
 		
-				if(comboBox_GsmType.SelectedIndex == (int)(CommDevice.COMMS_3G) && cmd_id > 0)
+				if(comboBox_GsmType.SelectedIndex == (int)(GsmType.GSM_3G) && cmd_id > 0)
 				{
 					if(listBox_Phones.Items.Count > 1 && isDirectMode == false)
 					{
@@ -568,7 +567,7 @@ namespace GARVIRIA
 					cmd_id += 3;
 
 				}
-				if(comboBox_GsmType.SelectedIndex == (int)(CommDevice.COMMS_IOT))
+				if(comboBox_GsmType.SelectedIndex == (int)(GsmType.GSM_IoT))
 				{
 					if(isDirectMode == false)
 					{
@@ -582,7 +581,7 @@ namespace GARVIRIA
 				}
             	
             	
-                if (cmd_id == (int)SmsCommand.CMD_DIRECT_ACCESS_MODE)
+                if (cmd_id == (int)eModemCommands.SetBand)
                 {
 					int cmd = cmd_id;
 					int param = comboBox_Params.SelectedIndex + 1;
@@ -917,7 +916,7 @@ namespace GARVIRIA
         {
 			int cmd = comboBox_Command.SelectedIndex;
 			
-			if(comboBox_GsmType.SelectedIndex == (int)CommDevice.COMMS_PRO || comboBox_GsmType.SelectedIndex == (int)CommDevice.COMMS_ONE)
+			if(comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_2 || comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_3)
 			{
 	            if (cmd > 0)
 	            {
@@ -925,37 +924,37 @@ namespace GARVIRIA
 	            }
 	        }
 	        
-			if(comboBox_GsmType.SelectedIndex == (int)CommDevice.COMMS_3G && cmd > 0)
+			if(comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_3G && cmd > 0)
 			{
 				cmd += 3;
 			}
-			if(comboBox_GsmType.SelectedIndex == (int)CommDevice.COMMS_IOT && cmd > 0)
+			if(comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_IoT && cmd > 0)
 			{
 				cmd += 3;
 			}
 			
-			if(cmd == (int)SmsCommand.CMD_MODEM_REBOOT)
+			if(cmd == (int)eModemCommands.Reset)
             {
                 textBox_Params.Clear();
                 textBox_Params.Visible = false;
                 comboBox_Params.Visible = false;
                 return;
             }
-            if(cmd == (int)SmsCommand.CMD_HARD_MODEM_REBOOT)
+            if(cmd == (int)eModemCommands.SetCssdAndGprsStatic)
             {
                 textBox_Params.Clear();
                 textBox_Params.Visible = false;
                 comboBox_Params.Visible = false;
                 return;
             }
-            if(cmd == (int)SmsCommand.CMD_NULL)
+            if(cmd == (int)eModemCommands.GetInfo)
             {
                 textBox_Params.Clear();
                 textBox_Params.Visible = false;
                 comboBox_Params.Visible = false;
                 return;
             }
-            if(cmd == (int)SmsCommand.CMD_SET_PASS_TIMEOUT)
+            if(cmd == (int)eModemCommands.PowerOff)
             {
                 textBox_Params.Clear();
                 textBox_Params.Text = "60";
@@ -963,14 +962,14 @@ namespace GARVIRIA
                 comboBox_Params.Visible = false;
                 return;
             }
-            if(cmd == (int)SmsCommand.CMD_USER_REQ)
+            if(cmd == (int)eModemCommands.ReadSettings)
             {
                 textBox_Params.Clear();
                 textBox_Params.Visible = false;
                 comboBox_Params.Visible = false;
                 return;
             }
-            if(cmd == (int)SmsCommand.CMD_DIRECT_ACCESS_MODE)
+            if(cmd == (int)eModemCommands.SetBand)
             {
                 textBox_Params.Clear();
                 textBox_Params.Visible = false;

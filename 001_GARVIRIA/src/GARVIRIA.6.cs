@@ -8,7 +8,7 @@ using System.Xml.Serialization;
 
 namespace GARVIRIA
 {
-    public class GARVIRIA : Form
+    public partial class GARVIRIA : Form
     {
         /// <summary>
         /// Captured once when the class is first used, so a later change of working directory does

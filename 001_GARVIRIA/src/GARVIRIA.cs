@@ -221,7 +221,7 @@ namespace GARVIRIA
 			if (checkBox_cfg_CSD.Checked){
 				if (checkBox_cfg_GPRS.Checked){
 					if (radioButton_cfg_DinamicIP.Checked){
-						modemMode = (checkButton_cfg_DinamicIP_CENC.Checked) ? eModemMode.MODEM_MODE__DIN_CENC_CSD : eModemMode.MODEM_MODE__DIN_MQTT_CSD;
+						modemMode = (checkButton_cfg_DinamicIP_CENC.Checked) ? eModemMode.MODEM_MODE__DYN_CENC_CSD : eModemMode.MODEM_MODE__DYN_CSD;
 					}
 					else{
 						modemMode = eModemMode.MODEM_MODE__STA_CSD;
@@ -234,7 +234,7 @@ namespace GARVIRIA
 			}else{
 				if (checkBox_cfg_GPRS.Checked){
 					if (radioButton_cfg_DinamicIP.Checked){
-						modemMode = (checkButton_cfg_DinamicIP_CENC.Checked) ? eModemMode.MODEM_MODE__DIN_CENC : eModemMode.MODEM_MODE__DIN_MQTT;
+						modemMode = (checkButton_cfg_DinamicIP_CENC.Checked) ? eModemMode.MODEM_MODE__DYN_CENC : eModemMode.MODEM_MODE__DYN;
 					}
 					else{
 						modemMode = eModemMode.MODEM_MODE__STA;
@@ -303,6 +303,7 @@ namespace GARVIRIA
 			connectionSettings.Timeout = timeoutMs;
 			connectionSettings.WaitResponse = (int)numericUpDown_WaitInterval.Value;
 			connectionSettings.SMSstorage = comboBox_MessageStorage.SelectedIndex;
+			connectionSettings.Comm = comboBox_MeterCom.SelectedIndex;
 			
 			return true;
 		}

@@ -9,7 +9,7 @@ namespace GARVIRIA
 	/// Wrapper over mek.dll for the meter exchange protocol. Unlike Comm.SetCommunications,
 	/// SetCommunications and OpenDirect here throw on a nonzero result instead of returning it.
 	/// </summary>
-	class MEK : GARVIRIA.TPO 
+	class MEK : TPO 
 	{
 
 		[DllImport("Exchange\\mek.dll", EntryPoint = "SetCommunications", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)] 
@@ -17,8 +17,8 @@ namespace GARVIRIA
 
 		public void SetCommunications(string FileName) 
 		{ 
-			// The file name goes to the native side as UTF-16 bytes.
-			int ResultCode = SetCommunications((new UnicodeEncoding()).GetBytes(FileName)); 
+			// The file name goes to the native side as zero-terminated UTF-16 bytes.
+			int ResultCode = SetCommunications((new UnicodeEncoding()).GetBytes(FileName + "\0")); 
 			if (ResultCode != 0) throw (new Exception(GetErrorDescription(ResultCode))); 
 		} 
 
@@ -72,9 +72,9 @@ namespace GARVIRIA
 		public void OpenDirect(string Identifier, string Password, UInt16 TimeOut, int Comm) 
 		{ 
 			UnicodeEncoding enc = new UnicodeEncoding(); 
-			// Identifier and password are both passed as UTF-16 bytes.
-			Byte[] _identifier = enc.GetBytes(Identifier);
-			Byte[] _Password = enc.GetBytes(Password); 
+			// Identifier and password are both passed as zero-terminated UTF-16 bytes.
+			Byte[] _identifier = enc.GetBytes(Identifier + "\0");
+			Byte[] _Password = enc.GetBytes(Password + "\0"); 
 			// Comm is narrowed to a byte, so only its low 8 bits survive; for example 257 becomes
 			// 1.
 			int ResultCode = pOpenDirect(_identifier, _Password, TimeOut, (byte)Comm); 

@@ -821,23 +821,23 @@ namespace GARVIRIA
             // network set is always sent, and settings3G bits 0 to 3 pick the extra servers.
             if (moduleType == 3)
             {
-                setting.param = SMStextCreator.eModuleParam.MP_ADMIN_PASS;
+                setting.param = SMStextCreator.eModuleParam.PARAM_ACCESS_PSW;
                 setting.s_value = adminPass;
                 modSettings.Add(setting);
 
-                setting.param = SMStextCreator.eModuleParam.MP_PERIOD;
+                setting.param = SMStextCreator.eModuleParam.PARAM_TIMEOUT;
                 setting.s_value = period;
                 modSettings.Add(setting);
 
-                setting.param = SMStextCreator.eModuleParam.MP_APN_NAME;
+                setting.param = SMStextCreator.eModuleParam.PARAM_APN_NAME;
                 setting.s_value = accessPointName;
                 modSettings.Add(setting);
 
-                setting.param = SMStextCreator.eModuleParam.MP_APN_LOGIN;
+                setting.param = SMStextCreator.eModuleParam.PARAM_APN_USER;
                 setting.s_value = accessPointLogin;
                 modSettings.Add(setting);
 
-                setting.param = SMStextCreator.eModuleParam.MP_APN_PASS;
+                setting.param = SMStextCreator.eModuleParam.PARAM_APN_PSW;
                 setting.s_value = accessPointPassword;
                 modSettings.Add(setting);
 
@@ -845,13 +845,13 @@ namespace GARVIRIA
                 // set the pair appears twice in the list.
                 if ((this.settings3G & (1 << 0)) != 0) //TCP Клиент
                 {
-                    setting.param = SMStextCreator.eModuleParam.MP_SERVER_ADDRESS;
+                    setting.param = SMStextCreator.eModuleParam.PARAM_MAIN_IP;
                     setting.s_value = ipAddr;
                     modSettings.Add(setting);
 
                     if (tcpPort.Length > 0)
                     {
-                        setting.param = SMStextCreator.eModuleParam.MP_SERVER_PORT;
+                        setting.param = SMStextCreator.eModuleParam.PARAM_MAIN_PORT;
                         setting.s_value = tcpPort;
                         modSettings.Add(setting);
                     }
@@ -859,13 +859,13 @@ namespace GARVIRIA
 
                 if ((this.settings3G & (1 << 3)) != 0) //Народный мониторинг
                 {
-                    setting.param = SMStextCreator.eModuleParam.MP_SERVER_ADDRESS;
+                    setting.param = SMStextCreator.eModuleParam.PARAM_MAIN_IP;
                     setting.s_value = ipAddr;
                     modSettings.Add(setting);
 
                     if (tcpPort.Length > 0)
                     {
-                        setting.param = SMStextCreator.eModuleParam.MP_SERVER_PORT;
+                        setting.param = SMStextCreator.eModuleParam.PARAM_MAIN_PORT;
                         setting.s_value = tcpPort;
                         modSettings.Add(setting);
                     }
@@ -877,14 +877,14 @@ namespace GARVIRIA
                 // shift.
                 if (((this.settings3G & (1 << 1)) != 0) && mqttServer.Length > 0 && mqttPort.Length > 0) //MQTT
                 {
-                    setting.param = SMStextCreator.eModuleParam.MP_MQTT_SERVER;
+                    setting.param = SMStextCreator.eModuleParam.PARAM_IOT_MQTT;
                     setting.s_value = mqttPort + '\r' + '\n' + mqttServer + '\r' + '\n' + mqttName + '\r' + '\n' + mqttPassword + '\r' + '\n' + mqttTopic;
                     modSettings.Add(setting);
                 }
 
                 if ((this.settings3G & (1 << 2)) != 0 && btlServer.Length > 0 && btlPort.Length > 0) //BTL
                 {
-                    setting.param = SMStextCreator.eModuleParam.MP_BOOTLOADER_SERVER;
+                    setting.param = SMStextCreator.eModuleParam.PARAM_BTL;
                     // The port comes before the server, each separated by CRLF, as in the MQTT
                     // entry.
                     setting.s_value = this.btlPort + '\r' + '\n' + this.btlServer;
@@ -893,7 +893,7 @@ namespace GARVIRIA
 
                 if (configNtp == true) //NTP
                 {
-                    setting.param = SMStextCreator.eModuleParam.MP_TIME;
+                    setting.param = SMStextCreator.eModuleParam.PARAM_NTP;
                     byte enb;
                     // The flag is written as 1 for on and 255 for off, not 0. The other on/off
                     // fields in this method follow the same rule.
@@ -913,14 +913,14 @@ namespace GARVIRIA
                 // the current adminPass leading the list.
                 if (newAdminPassword.Length > 0)
                 {
-                    setting.param = SMStextCreator.eModuleParam.MP_NEW_PASS;
+                    setting.param = SMStextCreator.eModuleParam.PARAM_NEW_ADMIN_PSW;
                     setting.s_value = newAdminPassword;
                     modSettings.Add(setting);
                 }
 
                 // The working mode entry always closes this branch. It carries settings3G as a
                 // decimal number, for example bits 0 and 1 set give "3".
-                setting.param = SMStextCreator.eModuleParam.MP_WORKING_MODE;
+                setting.param = SMStextCreator.eModuleParam.PARAM_SETTING_3G;
                 setting.s_value = this.settings3G.ToString();
                 modSettings.Add(setting);
 
@@ -930,17 +930,17 @@ namespace GARVIRIA
             {
                 // In this branch the phone, balance and auto-information entries are sent on every
                 // call. Only the network group below depends on SendMainSettings.
-                setting.param = SMStextCreator.eModuleParam.MP_ADMIN_PASS;
+                setting.param = SMStextCreator.eModuleParam.PARAM_ACCESS_PSW;
                 setting.s_value = adminPass;
                 modSettings.Add(setting);
-                setting.param = SMStextCreator.eModuleParam.MP_USER_PHONE;
+                setting.param = SMStextCreator.eModuleParam.PARAM_USER_NUMBER;
                 // This local hides the AllowUserCmd field, so this branch always sends 255
                 // whatever the user chose.
                 byte allowUserCmd = 255;
                 setting.s_value = allowUserCmd.ToString() + '\r' + '\n' + userNumber;
                 modSettings.Add(setting);
 
-                setting.param = SMStextCreator.eModuleParam.MP_BALANCE_SETTINGS;
+                setting.param = SMStextCreator.eModuleParam.PARAM_BALANCE;
                 byte balanceEnb;
                 if (balanceEnable == true)
                     balanceEnb = 1;
@@ -949,7 +949,7 @@ namespace GARVIRIA
                 setting.s_value = balanceEnb.ToString() + '\r' + '\n' + balanceUpdatePeriod.ToString() + '\r' + '\n' + balanceTreshold.ToString() + '\r' + '\n' + balanceUssd + '\r' + '\n' + balanceTemplate;
                 modSettings.Add(setting);
 
-                setting.param = SMStextCreator.eModuleParam.MP_AUTO_SETTINGS;
+                setting.param = SMStextCreator.eModuleParam.PARAM_AUTO_INFO;
                 byte autoInfoEnb;
                 if (autoInfoEnable == true)
                     autoInfoEnb = 1;
@@ -964,19 +964,19 @@ namespace GARVIRIA
 
                 if (sendMainSettings)
                 {
-                    setting.param = SMStextCreator.eModuleParam.MP_PERIOD;
+                    setting.param = SMStextCreator.eModuleParam.PARAM_TIMEOUT;
                     setting.s_value = period;
                     modSettings.Add(setting);
 
-                    setting.param = SMStextCreator.eModuleParam.MP_APN_NAME;
+                    setting.param = SMStextCreator.eModuleParam.PARAM_APN_NAME;
                     setting.s_value = accessPointName;
                     modSettings.Add(setting);
 
-                    setting.param = SMStextCreator.eModuleParam.MP_APN_LOGIN;
+                    setting.param = SMStextCreator.eModuleParam.PARAM_APN_USER;
                     setting.s_value = accessPointLogin;
                     modSettings.Add(setting);
 
-                    setting.param = SMStextCreator.eModuleParam.MP_APN_PASS;
+                    setting.param = SMStextCreator.eModuleParam.PARAM_APN_PSW;
                     setting.s_value = accessPointPassword;
                     modSettings.Add(setting);
 
@@ -985,13 +985,13 @@ namespace GARVIRIA
                     // same settings3G value means different things per branch.
                     if ((this.settings3G & (1 << 6)) != 0)  //TCP Клиент
                     {
-                        setting.param = SMStextCreator.eModuleParam.MP_SERVER_ADDRESS;
+                        setting.param = SMStextCreator.eModuleParam.PARAM_MAIN_IP;
                         setting.s_value = ipAddr;
                         modSettings.Add(setting);
 
                         if (tcpPort.Length > 0)
                         {
-                            setting.param = SMStextCreator.eModuleParam.MP_SERVER_PORT;
+                            setting.param = SMStextCreator.eModuleParam.PARAM_MAIN_PORT;
                             setting.s_value = tcpPort;
                             modSettings.Add(setting);
                         }
@@ -1001,14 +1001,14 @@ namespace GARVIRIA
                     // An empty port silently omits the entry.
                     if ((this.settings3G & (1 << 5)) != 0 && tcpPortServer.Length > 0)  //TCP Сервер
                     {
-                        setting.param = SMStextCreator.eModuleParam.MP_LOCAL_SERVER_PORT;
+                        setting.param = SMStextCreator.eModuleParam.PARAM_TCP_PORT_SERVER;
                         setting.s_value = tcpPortServer;
                         modSettings.Add(setting);
                     }
 
                     if (configNtp == true) //NTP
                     {
-                        setting.param = SMStextCreator.eModuleParam.MP_TIME;
+                        setting.param = SMStextCreator.eModuleParam.PARAM_NTP;
                         byte enb;
                         if (ntpEnable == true)
                             enb = 1;
@@ -1020,19 +1020,19 @@ namespace GARVIRIA
 					
 					if ((this.settings3G & (1 << 7)) != 0 && btlServer.Length > 0 && btlPort.Length > 0) //BTL
 					{
-						setting.param = SMStextCreator.eModuleParam.MP_BOOTLOADER_SERVER;
+						setting.param = SMStextCreator.eModuleParam.PARAM_BTL;
 						setting.s_value = this.btlPort + '\r' + '\n' + this.btlServer;
 						modSettings.Add(setting);
 					}
 
                     if (newAdminPassword.Length > 0)
                     {
-                        setting.param = SMStextCreator.eModuleParam.MP_NEW_PASS;
+                        setting.param = SMStextCreator.eModuleParam.PARAM_NEW_ADMIN_PSW;
                         setting.s_value = newAdminPassword;
                         modSettings.Add(setting);
                     }
 
-                    setting.param = SMStextCreator.eModuleParam.MP_WORKING_MODE;
+                    setting.param = SMStextCreator.eModuleParam.PARAM_SETTING_3G;
                     setting.s_value = this.settings3G.ToString();
                     modSettings.Add(setting);
                 }
@@ -1047,7 +1047,7 @@ namespace GARVIRIA
                 // user password into the same admin password slot.
                 if (isCmd == true)
                 {
-                    setting.param = SMStextCreator.eModuleParam.MP_ADMIN_PASS;
+                    setting.param = SMStextCreator.eModuleParam.PARAM_ACCESS_PSW;
                     setting.s_value = adminPass;
                     modSettings.Add(setting);
                 }
@@ -1055,13 +1055,13 @@ namespace GARVIRIA
                 {
                     if (sendMainSettings)
                     {
-                        setting.param = SMStextCreator.eModuleParam.MP_ADMIN_PASS;
+                        setting.param = SMStextCreator.eModuleParam.PARAM_ACCESS_PSW;
                         setting.s_value = adminPass;
                         modSettings.Add(setting);
                     }
                     else if (sendUserSettings)
                     {
-                        setting.param = SMStextCreator.eModuleParam.MP_ADMIN_PASS;
+                        setting.param = SMStextCreator.eModuleParam.PARAM_ACCESS_PSW;
                         setting.s_value = userPass;
                         modSettings.Add(setting);
                     }
@@ -1069,7 +1069,7 @@ namespace GARVIRIA
 
                 if (sendMainSettings)
                 {
-                    setting.param = SMStextCreator.eModuleParam.MP_PERIOD;
+                    setting.param = SMStextCreator.eModuleParam.PARAM_TIMEOUT;
                     setting.s_value = period;
                     modSettings.Add(setting);
 
@@ -1083,15 +1083,15 @@ namespace GARVIRIA
                         // point name, even when they have values of their own.
                         if (accessPointName.Length > 0)
                         {
-                            setting.param = SMStextCreator.eModuleParam.MP_APN_NAME;
+                            setting.param = SMStextCreator.eModuleParam.PARAM_APN_NAME;
                             setting.s_value = accessPointName;
                             modSettings.Add(setting);
 
-                            setting.param = SMStextCreator.eModuleParam.MP_APN_LOGIN;
+                            setting.param = SMStextCreator.eModuleParam.PARAM_APN_USER;
                             setting.s_value = accessPointLogin;
                             modSettings.Add(setting);
 
-                            setting.param = SMStextCreator.eModuleParam.MP_APN_PASS;
+                            setting.param = SMStextCreator.eModuleParam.PARAM_APN_PSW;
                             setting.s_value = accessPointPassword;
                             modSettings.Add(setting);
                         }
@@ -1100,14 +1100,14 @@ namespace GARVIRIA
                         // mode other than 0 or 5 whenever it is non-empty.
                         if (workMode == 1 || workMode == 3 || workMode == 6 || workMode == 7)
                         {
-                            setting.param = SMStextCreator.eModuleParam.MP_SERVER_ADDRESS;
+                            setting.param = SMStextCreator.eModuleParam.PARAM_MAIN_IP;
                             setting.s_value = ipAddr;
                             modSettings.Add(setting);
                         }
 
                         if (tcpPort.Length > 0)
                         {
-                            setting.param = SMStextCreator.eModuleParam.MP_SERVER_PORT;
+                            setting.param = SMStextCreator.eModuleParam.PARAM_MAIN_PORT;
                             setting.s_value = tcpPort;
                             modSettings.Add(setting);
                         }
@@ -1120,7 +1120,7 @@ namespace GARVIRIA
                     // when the work mode is 0 or 5.
                     if (sendMainSettings == true) //Эти настройки отправляются только с пунктом "Основные"
                     {
-						setting.param = SMStextCreator.eModuleParam.MP_TIME_REINIT_RTC;
+						setting.param = SMStextCreator.eModuleParam.PARAM_CLOCK_REINIT_INTERVAL;
 						setting.s_value = timeReInitClock.ToString();
 						modSettings.Add(setting);
 						
@@ -1131,7 +1131,7 @@ namespace GARVIRIA
                         {
                             if (configNtp == true) //NTP
                             {
-                                setting.param = SMStextCreator.eModuleParam.MP_TIME;
+                                setting.param = SMStextCreator.eModuleParam.PARAM_NTP;
                                 byte enb;
                                 if (ntpEnable == true)
                                     enb = 1;
@@ -1143,7 +1143,7 @@ namespace GARVIRIA
 
                             if (configGeo == true) //GEO
                             {
-                                setting.param = SMStextCreator.eModuleParam.MP_GEO;
+                                setting.param = SMStextCreator.eModuleParam.PARAM_GEO;
                                 byte enb;
                                 if (geoEnable == true)
                                     enb = 1;
@@ -1155,7 +1155,7 @@ namespace GARVIRIA
 
                             if (configNarodmon == true) //NARODMON
                             {
-                                setting.param = SMStextCreator.eModuleParam.MP_NARODMON;
+                                setting.param = SMStextCreator.eModuleParam.PARAM_NARODMON;
                                 byte enb;
                                 if (narodmonEnable == true)
                                     enb = 1;
@@ -1174,7 +1174,7 @@ namespace GARVIRIA
                     // differs from the moduleType 2 branch, which always sends 255.
                     if (sendUserSettings == true) //Эти настройки отправляются только с пунктом "Пользователь"
                     {
-                        setting.param = SMStextCreator.eModuleParam.MP_USER_PHONE;
+                        setting.param = SMStextCreator.eModuleParam.PARAM_USER_NUMBER;
                         byte enb;
                         if (allowUserCmd == true)
                             enb = 1;
@@ -1183,7 +1183,7 @@ namespace GARVIRIA
                         setting.s_value = enb.ToString() + '\r' + '\n' + userNumber;
                         modSettings.Add(setting);
 
-                        setting.param = SMStextCreator.eModuleParam.MP_BALANCE_SETTINGS;
+                        setting.param = SMStextCreator.eModuleParam.PARAM_BALANCE;
                         byte balanceEnb;
                         if (balanceEnable == true)
                             balanceEnb = 1;
@@ -1195,7 +1195,7 @@ namespace GARVIRIA
                         setting.s_value = balanceEnb.ToString() + '\r' + '\n' + balanceUpdatePeriod.ToString() + '\r' + '\n' + balanceTreshold.ToString() + '\r' + '\n' + balanceUssd + '\r' + '\n' + balanceTemplate;
                         modSettings.Add(setting);
 
-                        setting.param = SMStextCreator.eModuleParam.MP_AUTO_SETTINGS;
+                        setting.param = SMStextCreator.eModuleParam.PARAM_AUTO_INFO;
                         byte autoInfoEnb;
                         if (autoInfoEnable == true)
                             autoInfoEnb = 1;
@@ -1210,7 +1210,7 @@ namespace GARVIRIA
                         // one was entered.
                         if (newUserPass.Length > 0)
                         {
-                            setting.param = SMStextCreator.eModuleParam.MP_NEW_USER_PASS;
+                            setting.param = SMStextCreator.eModuleParam.PARAM_NEW_USER_PASS;
                             setting.s_value = newUserPass;
                             modSettings.Add(setting);
                         }
@@ -1227,13 +1227,13 @@ namespace GARVIRIA
                     // cast to byte drops any band bits above bit 3, and a workMode above 15 spills
                     // into the band bits.
                     byte workParams = (byte)((this.gsmBand << 4) | this.workMode);
-                    setting.param = SMStextCreator.eModuleParam.MP_BY_COMMAS;
+                    setting.param = SMStextCreator.eModuleParam.PARAM_MODE;
                     setting.s_value = workParams.ToString();
                     modSettings.Add(setting);
 
                     if (newAdminPassword.Length > 0)
                     {
-                        setting.param = SMStextCreator.eModuleParam.MP_NEW_PASS;
+                        setting.param = SMStextCreator.eModuleParam.PARAM_NEW_ADMIN_PSW;
                         setting.s_value = newAdminPassword;
                         modSettings.Add(setting);
                     }

@@ -47,7 +47,7 @@ namespace SMStextCreator
 
     /// <summary>
     /// s_value is text; numbers in it are decimal, and multi-field values are separated by
-    /// Environment.NewLine.
+    /// CRLF ("\r\n", as MeterSettings writes them on every platform).
     /// </summary>
     public struct sModuleSettings
     {
@@ -214,10 +214,10 @@ namespace SMStextCreator
                         if (meterSettings[paramIdx].param == eModuleParam.PARAM_BTL)
                         {
                             // Multi-value settings hold their fields one per line, separated by
-                            // Environment.NewLine. If the line count differs from what a branch
+                            // CRLF. If the line count differs from what a branch
                             // expects, only the ID and the 17 end mark are written for that
                             // parameter.
-                            string[] param = meterSettings[paramIdx].s_value.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+                            string[] param = meterSettings[paramIdx].s_value.Split(new string[] { "\r\n" }, StringSplitOptions.None);
 
                             if (param.Length == 2)
                             {
@@ -228,7 +228,7 @@ namespace SMStextCreator
                         }
                         if (meterSettings[paramIdx].param == eModuleParam.PARAM_IOT_MQTT)
                         {
-                            string[] param = meterSettings[paramIdx].s_value.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+                            string[] param = meterSettings[paramIdx].s_value.Split(new string[] { "\r\n" }, StringSplitOptions.None);
 
                             if (param.Length == 5)
                             {
@@ -259,7 +259,7 @@ namespace SMStextCreator
 
                         if (meterSettings[paramIdx].param == eModuleParam.PARAM_BLUETOOTH)
                         {
-                            string[] param = meterSettings[paramIdx].s_value.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+                            string[] param = meterSettings[paramIdx].s_value.Split(new string[] { "\r\n" }, StringSplitOptions.None);
 
                             if (param.Length == 2)
                             {
@@ -278,7 +278,7 @@ namespace SMStextCreator
                         }
                         if (meterSettings[paramIdx].param == eModuleParam.PARAM_NTP)
                         {
-                            string[] param = meterSettings[paramIdx].s_value.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+                            string[] param = meterSettings[paramIdx].s_value.Split(new string[] { "\r\n" }, StringSplitOptions.None);
 
                             if (param.Length == 4)
                             {
@@ -297,7 +297,7 @@ namespace SMStextCreator
                         }
                         if (meterSettings[paramIdx].param == eModuleParam.PARAM_GEO)
                         {
-                            string[] param = meterSettings[paramIdx].s_value.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+                            string[] param = meterSettings[paramIdx].s_value.Split(new string[] { "\r\n" }, StringSplitOptions.None);
 
                             if (param.Length == 2)
                             {
@@ -311,7 +311,7 @@ namespace SMStextCreator
                         }
                         if (meterSettings[paramIdx].param == eModuleParam.PARAM_NARODMON)
                         {
-                            string[] param = meterSettings[paramIdx].s_value.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+                            string[] param = meterSettings[paramIdx].s_value.Split(new string[] { "\r\n" }, StringSplitOptions.None);
 
                             if (param.Length == 4)
                             {
@@ -330,7 +330,7 @@ namespace SMStextCreator
                         }
                         if (meterSettings[paramIdx].param == eModuleParam.PARAM_USER_NUMBER)
                         {
-                            string[] param = meterSettings[paramIdx].s_value.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+                            string[] param = meterSettings[paramIdx].s_value.Split(new string[] { "\r\n" }, StringSplitOptions.None);
 
                             if (param.Length == 2)
                             {
@@ -343,7 +343,7 @@ namespace SMStextCreator
                         }
                         if (meterSettings[paramIdx].param == eModuleParam.PARAM_BALANCE)
                         {
-                            string[] param = meterSettings[paramIdx].s_value.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+                            string[] param = meterSettings[paramIdx].s_value.Split(new string[] { "\r\n" }, StringSplitOptions.None);
 
                             if (param.Length == 5)
                             {
@@ -363,7 +363,7 @@ namespace SMStextCreator
                         }
                         if (meterSettings[paramIdx].param == eModuleParam.PARAM_AUTO_INFO)
                         {
-                            string[] param = meterSettings[paramIdx].s_value.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+                            string[] param = meterSettings[paramIdx].s_value.Split(new string[] { "\r\n" }, StringSplitOptions.None);
 
                             if (param.Length == 4)
                             {
@@ -496,7 +496,7 @@ namespace SMStextCreator
         private void WriteStringParamToStream(eModuleType gsmType, string param, int fieldLength, StreamWriter sw)
         {
             // A value that is only a line break counts as empty.
-            if (String.Equals(param, Environment.NewLine))
+            if (String.Equals(param, "\r\n"))
             {
                 param = string.Empty;
             }
