@@ -42,7 +42,25 @@ namespace GARVIRIA.Tests
 					form = new GARVIRIA();
 					form.Show();
 					Application.DoEvents();
-					body(form);
+					// A dialog that no test answers fails the test instead of hanging it.
+					List<string> unexpected = new List<string>();
+					Form seen = null;
+					System.Windows.Forms.Timer watchdog = new System.Windows.Forms.Timer();
+					watchdog.Interval = 2000;
+					watchdog.Tick += delegate
+					{
+						Form dialog = OpenDialog();
+						if (dialog != null && dialog == seen)
+						{
+							unexpected.Add(dialog.GetType().Name + ": " + (dialog.GetType().Name == "MessageBoxForm" ? Get<string>(dialog, "msgbox_text") : dialog.Text));
+							dialog.DialogResult = DialogResult.Cancel;
+						}
+						seen = dialog;
+					};
+					watchdog.Start();
+					try { body(form); }
+					finally { watchdog.Dispose(); }
+					Assert.Empty(unexpected);
 				}
 				catch (Exception e) { failure = e; }
 				finally
@@ -76,7 +94,8 @@ namespace GARVIRIA.Tests
 		{
 			try
 			{
-				return owner.GetType().GetMethod(method, Private).Invoke(owner, args);
+				Type[] types = Array.ConvertAll(args, arg => arg.GetType());
+				return owner.GetType().GetMethod(method, Private, null, types, null).Invoke(owner, args);
 			}
 			catch (TargetInvocationException e) { throw e.InnerException; }
 		}
@@ -94,13 +113,9 @@ namespace GARVIRIA.Tests
 			timer.Interval = 100;
 			timer.Tick += delegate
 			{
-				List<Form> dialogs = new List<Form>();
-				foreach (Form open in Application.OpenForms)
-					if (open.Visible && open.Modal) dialogs.Add(open);
-				if (dialogs.Count == 0)
+				Form dialog = OpenDialog();
+				if (dialog == null)
 					return;
-				// the dialog opened last answers first
-				Form dialog = dialogs[dialogs.Count - 1];
 				string answer = queue.Count > 0 ? queue.Dequeue() : "OK";
 				switch (dialog.GetType().Name)
 				{
@@ -128,6 +143,15 @@ namespace GARVIRIA.Tests
 			try { action(); }
 			finally { timer.Stop(); timer.Dispose(); }
 			return texts;
+		}
+
+		// The modal dialog opened last, if any.
+		static Form OpenDialog()
+		{
+			Form dialog = null;
+			foreach (Form open in Application.OpenForms)
+				if (open.Visible && open.Modal) dialog = open;
+			return dialog;
 		}
 
 		/// <summary>Lets the form's timers and events run for the given time.</summary>
