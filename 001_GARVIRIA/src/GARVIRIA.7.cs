@@ -366,6 +366,7 @@ namespace GARVIRIA
 					WriteReport(String.Format("{0}. {1} {2}: {3}", message.Index, message.Status, address, text));
 				}
 				WriteReport("Прочитано сообщений: " + messages.Length);
+				button_DeleteAll.Enabled = true;
 			}
 			catch (Exception e)
 			{
