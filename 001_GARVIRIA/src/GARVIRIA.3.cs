@@ -161,23 +161,8 @@ namespace GARVIRIA
                     }
                     catch (Exception ex)
                     {
-                        timer.Stop();
-                        waitInterval = (int)numericUpDown_WaitInterval.Value;
-                        label_RemainingTime.Visible = false;
-                        listBox_Phones.Enabled = true;
-                        comboBox_Number.Enabled = true;
-                        if (!checkBox_DontStartTimer.Checked) numericUpDown_WaitInterval.Enabled = true;
-                        checkBox_DontStartTimer.Enabled = true;
-                        button_StopTimer.Visible = false;
-                        button_Abort.Visible = false;
-
+                        ResetToInitialState();
                         MessageBox.Show(this, ex.Message, "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        messToSendIdx = 0;
-                        // The send button stays usable only while at least one of the two
-                        // configuration parts is selected for sending. This same rule is repeated
-                        // wherever that button is re-enabled.
-                        button_SendParams.Enabled = checkBox_sendMainCfg.Checked | checkBox_sendUserCfg.Checked;
-                        button_SendCommand.Enabled = true;
                         if (listBox_Phones.Items.Count > 0) MarkNumberInList(listBox_Phones.SelectedIndex, false);
                     }
                 }
@@ -186,22 +171,9 @@ namespace GARVIRIA
             // starts a full countdown.
             if ((waitInterval == 0) && !timerOff)
             {
-                timer.Stop();
-                waitInterval = (int)numericUpDown_WaitInterval.Value;
-
-                label_RemainingTime.Visible = false;
-                if (!checkBox_DontStartTimer.Checked)
-                    numericUpDown_WaitInterval.Enabled = true;
-                checkBox_DontStartTimer.Enabled = true;
-                listBox_Phones.Enabled = true;
-                comboBox_Number.Enabled = true;
-                button_StopTimer.Visible = false;
-                button_Abort.Visible = false;
+                ResetToInitialState();
                 WriteReport("");
                 WriteReport("Истекло время ожидания ответа от счетчика");
-                messToSendIdx = 0;
-                button_SendParams.Enabled = checkBox_sendMainCfg.Checked | checkBox_sendUserCfg.Checked;
-                button_SendCommand.Enabled = true;
                 // In SMS mode the unanswered phone is marked, and the next phone in the list is
                 // selected and sent to. This walks the whole list one phone per timeout and stops
                 // after the last entry.

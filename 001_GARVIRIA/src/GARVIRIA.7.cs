@@ -95,6 +95,11 @@ namespace GARVIRIA
 			toolStripStatusLabel.Text = report;
 		}
 
+		/// <summary>
+		/// Ends a wait for a reply: the timer stops and the send controls are usable again. The
+		/// send button stays usable only while at least one of the two configuration parts is
+		/// selected for sending.
+		/// </summary>
 		private void ResetToInitialState()
 		{
 			timer.Stop();
