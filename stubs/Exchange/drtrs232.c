@@ -106,14 +106,7 @@ int GetState(int32_t *state)
 
 int GetErrorDescription(int code, uint8_t *buf, uint8_t len)
 {
-    char text[64];
-    if (code >= 0 && code < (int)(sizeof descriptions / sizeof *descriptions))
-        put_utf16(descriptions[code], buf, len);
-    else {
-        snprintf(text, sizeof text, "Неизвестная ошибка %d", code);
-        put_utf16(text, buf, len);
-    }
-    return E_OK;
+    return describe_error(descriptions, sizeof descriptions / sizeof *descriptions, code, buf, len);
 }
 
 /* Action 0: write the settings into buf and set *size; action 1: read them from buf. */
@@ -143,13 +136,8 @@ int SetExchangeMonitorCallBack(void *callback)
 int ShowSetting(void *app, void *parent)
 {
     char text[300];
-    size_t n;
     (void)app; (void)parent;
-    FILE *f = open_beside((void *)ShowSetting, "DrtRS232.txt");
-    if (!f) return E_NO_FILE;
-    n = fread(text, 1, sizeof text - 1, f);
-    fclose(f);
-    text[n] = 0;
+    if (read_beside((void *)ShowSetting, "DrtRS232.txt", text, sizeof text) < 0) return E_NO_FILE;
     return parse_settings(text);
 }
 

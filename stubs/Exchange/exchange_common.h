@@ -50,4 +50,29 @@ static inline FILE *open_beside(void *sym, const char *name)
     return fopen(path, "r");
 }
 
+/* GetErrorDescription of both libraries: the description of code from their table. */
+static inline int describe_error(const char *const *table, int count, int code, uint8_t *buf, uint8_t len)
+{
+    char text[64];
+    if (code >= 0 && code < count)
+        put_utf16(table[code], buf, len);
+    else {
+        snprintf(text, sizeof text, "Неизвестная ошибка %d", code);
+        put_utf16(text, buf, len);
+    }
+    return 0;
+}
+
+/* Reads the file `name` beside the library that holds `sym` into text; -1 when it is missing. */
+static inline int read_beside(void *sym, const char *name, char *text, size_t size)
+{
+    FILE *f = open_beside(sym, name);
+    size_t n;
+    if (!f) return -1;
+    n = fread(text, 1, size - 1, f);
+    fclose(f);
+    text[n] = 0;
+    return 0;
+}
+
 #endif

@@ -151,14 +151,7 @@ int OpenDirect(const uint8_t *identifier, const uint8_t *password, uint16_t time
 
 int GetErrorDescription(int code, uint8_t *buf, uint8_t len)
 {
-    char text[64];
-    if (code >= 0 && code < (int)(sizeof descriptions / sizeof *descriptions))
-        put_utf16(descriptions[code], buf, len);
-    else {
-        snprintf(text, sizeof text, "Неизвестная ошибка %d", code);
-        put_utf16(text, buf, len);
-    }
-    return E_OK;
+    return describe_error(descriptions, sizeof descriptions / sizeof *descriptions, code, buf, len);
 }
 
 /* Action 0: write the settings (reply timeout in ms) into buf and set *size; action 1: read them. */
@@ -182,12 +175,7 @@ int ExecuteSetting(uint8_t action, uint8_t *buf, uint32_t *size)
 int ShowSetting(void *app, void *parent)
 {
     char text[32];
-    size_t n;
     (void)app; (void)parent;
-    FILE *f = open_beside((void *)ShowSetting, "mek.txt");
-    if (!f) return E_NO_FILE;
-    n = fread(text, 1, sizeof text - 1, f);
-    fclose(f);
-    text[n] = 0;
+    if (read_beside((void *)ShowSetting, "mek.txt", text, sizeof text) < 0) return E_NO_FILE;
     return parse_settings(text);
 }
