@@ -122,6 +122,7 @@ namespace GARVIRIA.Tests
 					Assert.True(Ui.Get<Panel>(form, "panel_Modem").Visible);
 					Assert.False(Ui.Get<Panel>(form, "panel_Direct").Visible);
 					Assert.False(PortOpen());
+					Assert.True(Ui.Get<Button>(form, "button_Connect").Enabled);
 				}, home);
 			}
 		}

@@ -81,6 +81,10 @@ namespace GARVIRIA.Tests
 						Ui.Get<ComboBox>(form, "comboBox_Params").SelectedIndex = 2;
 					Assert.Equal(new[] { Header + expected[i] }, CreateSms(form));
 				}
+				// GSM III numbers its second command as the static CSD+GPRS one
+				Ui.Get<ComboBox>(form, "comboBox_GsmType").SelectedIndex = 4;
+				command.SelectedIndex = 1;
+				Assert.Equal(new[] { Header + "2F0500001703" }, CreateSms(form));
 			});
 		}
 

@@ -645,13 +645,14 @@ namespace GARVIRIA
             {
                 if (comboBox_Command.SelectedIndex > -1)
                 {
-                    if (comboBox_Command.SelectedIndex != 3)
+                    int cmd = GetCommandId();
+                    if (cmd != (int)eModemCommands.SetBand)
                     {
-                        AcceptSettings(comboBox_Command.SelectedIndex, textBox_Params.Text);
+                        AcceptSettings(cmd, textBox_Params.Text);
                     }
                     else
                     {
-                        AcceptSettings(comboBox_Command.SelectedIndex, (comboBox_Params.SelectedIndex + 1).ToString());
+                        AcceptSettings(cmd, (comboBox_Params.SelectedIndex + 1).ToString());
                     }
 
 
@@ -912,7 +913,8 @@ namespace GARVIRIA
             numericUpDown_WaitInterval.Enabled = !checkBox_DontStartTimer.Checked;
         }
 
-        private void comboBox_Command_SelectedIndexChanged(object sender, EventArgs e)
+        // The command of comboBox_Command in the numbering of eModemCommands, for the current module type.
+        private int GetCommandId()
         {
 			int cmd = comboBox_Command.SelectedIndex;
 			
@@ -932,6 +934,12 @@ namespace GARVIRIA
 			{
 				cmd += 3;
 			}
+			return cmd;
+        }
+
+        private void comboBox_Command_SelectedIndexChanged(object sender, EventArgs e)
+        {
+			int cmd = GetCommandId();
 			
 			if(cmd == (int)eModemCommands.Reset)
             {

@@ -668,6 +668,7 @@ namespace GARVIRIA
             } else {
                 DirectTimer.Enabled = false;
                 comm.DeActivate();
+                ModemDisconnected("Соединение разорвано.");
             }
         }
         void NBIoT_DirectCheck(string message) {
