@@ -53,6 +53,7 @@ namespace GARVIRIA.Tests
 				Assert.All(sms, s => Assert.True(s.Length <= 280));
 				ComboBox parts = Ui.Get<ComboBox>(form, "comboBox_SmsNum");
 				Assert.Equal(2, parts.Items.Count);
+				Assert.True(parts.Enabled);
 				parts.SelectedIndex = 1;
 				Assert.Equal(sms[1], text.Text);
 

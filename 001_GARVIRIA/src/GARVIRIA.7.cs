@@ -138,6 +138,7 @@ namespace GARVIRIA
 			comboBox_SmsNum.Items.Clear();
 			for (int i = 0; i < rawSmsList.Count; i++)
 				comboBox_SmsNum.Items.Add(i + 1);
+			comboBox_SmsNum.Enabled = rawSmsList.Count > 1;
 			if (rawSmsList.Count > 0)
 				comboBox_SmsNum.SelectedIndex = 0;
 			else
