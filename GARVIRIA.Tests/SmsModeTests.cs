@@ -189,19 +189,32 @@ namespace GARVIRIA.Tests
 			string file = Path.Combine(Ui.NewFolder(), "phones.txt");
 			Ui.Run(form =>
 			{
+				// GSM I with a server address: the settings take two messages
+				Ui.Get<ComboBox>(form, "comboBox_GsmType").SelectedIndex = 0;
 				Prepare(form, 2);
+				Ui.Get<CheckBox>(form, "checkBox_cfg_GPRS").Checked = true;
+				Ui.Get<TextBox>(form, "textBox_cfg_ApnName").Text = "internet";
+				Ui.Get<RadioButton>(form, "radioButton_cfg_DinamicIP").Checked = true;
+				Ui.Get<TextBox>(form, "textBox_cfg_IP").Text = "meters.example.org";
 				ListBox phones = Ui.Get<ListBox>(form, "listBox_Phones");
-				phones.Items.AddRange(new object[] { Phone, "+79004445566" });
+				phones.Items.AddRange(new object[] { Phone, "+79004445566", "+79007778899" });
 				Ui.Get<Button>(form, "button_SendParams").PerformClick();
-				Assert.Equal(Phone, modem.Sent().Last().DestinationAddress);
+				List<string> sms = Ui.Get<List<string>>(form, "convertedSmsList");
+				Assert.Equal(2, sms.Count);
 				modem.Put("SM", Phone, "1\r\nOK\r\n");
 				Ui.Wait(1500);
-				Assert.Equal("+79004445566", modem.Sent().Last().DestinationAddress);
+				modem.Put("SM", Phone, "1\r\nOK\r\n");
+				Ui.Wait(1500);
+				// the first phone got both parts, then the second phone answers part 1 with ERR_02
+				modem.Put("SM", "+79004445566", "1\r\nERR_02\r\n");
+				Ui.Wait(1500);
+				Assert.Equal(new[] { Phone, Phone, "+79004445566", "+79007778899" }, modem.Sent().Select(pdu => pdu.DestinationAddress).ToArray());
+				Assert.Equal(new[] { sms[0], sms[1], sms[0], sms[0] }, modem.Sent().Select(pdu => Hex(pdu.UserData)).ToArray());
 				Ui.Wait(3000);
-				Assert.Equal(new object[] { Phone + " - OK", "+79004445566 - ошибка" }, phones.Items.Cast<object>().ToArray());
+				Assert.Equal(new object[] { Phone + " - OK", "+79004445566 - ошибка", "+79007778899 - ошибка" }, phones.Items.Cast<object>().ToArray());
 
 				Ui.Answer(() => Ui.Get<Button>(form, "button_ListExport").PerformClick(), file);
-				Assert.Equal(new[] { Phone, "+79004445566" }, File.ReadAllLines(file));
+				Assert.Equal(new[] { Phone, "+79004445566", "+79007778899" }, File.ReadAllLines(file));
 			});
 		}
 

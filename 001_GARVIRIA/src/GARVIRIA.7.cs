@@ -445,9 +445,6 @@ namespace GARVIRIA
 		private void ProcessIncomingMessage(SmsDeliverPdu message)
 		{
 			MeterResponse response = ReportResponse(message.UserDataText);
-			if (listBox_Phones.Items.Count > 0)
-				MarkNumberInList(listBox_Phones.SelectedIndex, response.IsCorrect);
-
 			if (response.IsCorrect && messToSendIdx < convertedSmsList.Count)
 			{
 				waitInterval = (int)numericUpDown_WaitInterval.Value;
@@ -455,6 +452,9 @@ namespace GARVIRIA
 				return;
 			}
 
+			// телефон отмечается, когда с ним закончено: SendSms берет номер из списка
+			if (listBox_Phones.Items.Count > 0)
+				MarkNumberInList(listBox_Phones.SelectedIndex, response.IsCorrect);
 			ResetToInitialState();
 			if (listBox_Phones.Items.Count > 0 && listBox_Phones.SelectedIndex < listBox_Phones.Items.Count - 1)
 			{
