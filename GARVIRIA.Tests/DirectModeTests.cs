@@ -220,6 +220,7 @@ namespace GARVIRIA.Tests
 		[Theory]
 		[InlineData("xMCVAL1\r\nrest", "MCVAL1\r\n")]   // only the MCVAL line is kept
 		[InlineData("xMCVAL1\r\n", "")]                 // an MCVAL line that ends the reply: no reply
+		[InlineData("12\r\nMCVAL1", "")]                // so is one cut off before its line break
 		[InlineData("123\r\nOK\r\n", "123\r\nOK\r\n")]  // otherwise all up to the quiet pause
 		[InlineData("", "")]                            // nothing within the longest wait
 		public void ReadAnswerEndsTheReply(string sent, string reply)

@@ -29,8 +29,8 @@ namespace GARVIRIA
 
 		public int SetCommunications(string FileName) 
 		{ 
-			// The file name is passed as UTF-16 bytes, and no terminating zero is added here.
-			return SetCommunications(System.Text.Encoding.Unicode.GetBytes(FileName)); 
+			// The file name goes to the native side as zero-terminated UTF-16 bytes, as in MEK.
+			return SetCommunications(System.Text.Encoding.Unicode.GetBytes(FileName + "\0")); 
 		} 
 
 		public static ExchangeMonitorCallBack pexch;

@@ -632,11 +632,11 @@ namespace GARVIRIA
             }
             // When the reply contains "MCVAL", only the text from "MCVAL" up to and including its
             // CRLF is kept. For example, "xMCVAL1\r\nrest" becomes "MCVAL1\r\n". If that line ends
-            // the buffer, the result is cleared instead.
+            // the buffer, with its CRLF or cut off before it, the result is cleared instead.
             if (DirectReceiveMessage.Contains("MCVAL")) {
                 int index = DirectReceiveMessage.IndexOf("MCVAL");
                 int endS = DirectReceiveMessage.IndexOf("\r\n", index);
-                if (DirectReceiveMessage.Length == (endS + 2))
+                if (endS < 0 || DirectReceiveMessage.Length == (endS + 2))
                     DirectReceiveMessage = "";
                 else
                     DirectReceiveMessage = DirectReceiveMessage.Substring(index, (endS + 2) - index);
