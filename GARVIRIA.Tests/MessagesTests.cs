@@ -63,6 +63,15 @@ namespace GARVIRIA.Tests
 				Ui.Get<TextBox>(form, "textBox_cfg_UserNumber").Text = "+79001112233";
 				sms = CreateSms(form);
 				Assert.Contains("44F017", sms[sms.Count - 1]);
+
+				// IoT: MQTT fields at their full lengths fit no message; they go alone in one
+				Ui.Get<ComboBox>(form, "comboBox_GsmType").SelectedIndex = 3;
+				Ui.Get<TextBox>(form, "textBox_cfg_iot_mqtt_ip").Text = new string('m', 50);
+				Ui.Get<TextBox>(form, "textBox_cfg_iot_mqtt_name").Text = new string('n', 24);
+				Ui.Get<TextBox>(form, "textBox_cfg_iot_mqtt_password").Text = new string('p', 24);
+				Ui.Get<TextBox>(form, "textBox_cfg_iot_mqtt_topic").Text = new string('t', 24);
+				Assert.Contains(Header + "52146C" + string.Concat(Enumerable.Repeat("6D", 50)) + "00" + string.Concat(Enumerable.Repeat("6E", 24)) + "00"
+					+ string.Concat(Enumerable.Repeat("70", 24)) + "00" + string.Concat(Enumerable.Repeat("74", 24)) + "00" + "17" + "0300", CreateSms(form));
 			});
 		}
 

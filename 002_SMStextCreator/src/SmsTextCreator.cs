@@ -390,8 +390,9 @@ namespace SMStextCreator
                         // the message past the limit, its text is discarded, the message is closed
                         // with 03, padded and stored, a new header is started, and paramIdx--
                         // retries the same parameter there. The +3 keeps room for the closing
-                        // bytes.
-                        if ((oneSms.Length + memStream.Length + 3) > maxRawSmsLength)
+                        // bytes. A parameter that does not fit even a new message (oneSms still
+                        // empty) stays there alone, over the limit.
+                        if (oneSms.Length > 0 && (oneSms.Length + memStream.Length + 3) > maxRawSmsLength)
                         {
                             memStream.SetLength(0);
                             sw.Write("03");
@@ -507,7 +508,7 @@ namespace SMStextCreator
 
             for (int i = 0; i < paramArr.Length; i++)  //  store string characters' codes
             {
-                sw.Write(paramArr[i].ToString("X"));
+                sw.Write(paramArr[i].ToString("X2"));
             }
 
             // Other module types take a variable-length string ended by a single 00, with no fill.
