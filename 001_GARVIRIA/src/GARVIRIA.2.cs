@@ -423,7 +423,7 @@ namespace GARVIRIA
                 bool repeat = false;
                 for (int i = 0; i < listBox_Phones.Items.Count; i++)
                 {
-                    if (listBox_Phones.Items[i].ToString().IndexOf(comboBox_Number.Text) > -1)
+                    if ((listBox_Phones.Items[i].ToString() + NUMBER_MARK).StartsWith(comboBox_Number.Text + NUMBER_MARK))
                     {
                         repeat = true;
                         break;

@@ -841,8 +841,8 @@ namespace GARVIRIA
                 setting.s_value = accessPointPassword;
                 modSettings.Add(setting);
 
-                // Bit 0 and bit 3 both emit the same server address and port pair. With both bits
-                // set the pair appears twice in the list.
+                // Bit 0 and bit 3 both emit the same server address and port pair: the form sets
+                // bit 0 for the CENC client mode and bit 3 for the server mode, never both.
                 if ((this.settings3G & (1 << 0)) != 0) //TCP Клиент
                 {
                     setting.param = SMStextCreator.eModuleParam.PARAM_MAIN_IP;

@@ -41,9 +41,8 @@ namespace GARVIRIA
             // characters, not bytes.
             byte[] cErrorDescription = new byte[255 * 2];
             GetErrorDescription(errCode, cErrorDescription, 255);
-            // Unused trailing bytes stay zero and decode as NUL characters, so the result is
-            // always 255 characters long.
-            return Encoding.Unicode.GetString(cErrorDescription);
+            // Unused trailing bytes stay zero and decode as NUL characters, which are cut off.
+            return Encoding.Unicode.GetString(cErrorDescription).TrimEnd('\0');
         }
 
         #region LoadSettings
@@ -56,14 +55,16 @@ namespace GARVIRIA
             uint lenUnknownSetting = (UInt32)unknownSetting.Length;
             // Action 0 asks the plugin to write its settings into the buffer; action 1 below hands
             // them back in.
-            ExecuteSetting(0, ref unknownSetting, ref lenUnknownSetting);
+            // When the plugin cannot give its settings, the saved file is left as it is.
+            if (ExecuteSetting(0, ref unknownSetting, ref lenUnknownSetting) != R_OK)
+                return;
 
             // FileMode.Create truncates an existing file, so only the latest settings are kept.
-            FileStream fs = new FileStream(fileName, FileMode.Create);
-            BinaryWriter bw = new BinaryWriter(fs);
-            bw.Write(unknownSetting, 0, Convert.ToInt32(lenUnknownSetting));
-            bw.Close();
-            fs.Close();
+            using (FileStream fs = new FileStream(fileName, FileMode.Create))
+            using (BinaryWriter bw = new BinaryWriter(fs))
+            {
+                bw.Write(unknownSetting, 0, Convert.ToInt32(lenUnknownSetting));
+            }
         }
 
         public void LoadSettings(String fileName)
