@@ -11,9 +11,6 @@ namespace GARVIRIA
 {
     public partial class GARVIRIA : Form
     {
-        /// <summary>
-        /// Designer-built layout; MAX_SMS_ON_SIM is reused here as a coordinate and value.
-        /// </summary>
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GARVIRIA));
@@ -275,7 +272,7 @@ namespace GARVIRIA
             // 
             this.comboBox_Modems.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBox_Modems.FormattingEnabled = true;
-            this.comboBox_Modems.Location = new System.Drawing.Point(101, MAX_SMS_ON_SIM);
+            this.comboBox_Modems.Location = new System.Drawing.Point(101, 10);
             this.comboBox_Modems.Name = "comboBox_Modems";
             this.comboBox_Modems.Size = new System.Drawing.Size(338, 21);
             this.comboBox_Modems.TabIndex = 0;
@@ -402,7 +399,7 @@ namespace GARVIRIA
             // label40
             // 
             this.label40.AutoSize = true;
-            this.label40.Location = new System.Drawing.Point(MAX_SMS_ON_SIM, 120);
+            this.label40.Location = new System.Drawing.Point(10, 120);
             this.label40.Name = "label40";
             this.label40.Size = new System.Drawing.Size(34, 13);
             this.label40.TabIndex = 8;
@@ -421,7 +418,7 @@ namespace GARVIRIA
             // label44
             // 
             this.label44.AutoSize = true;
-            this.label44.Location = new System.Drawing.Point(MAX_SMS_ON_SIM, 94);
+            this.label44.Location = new System.Drawing.Point(10, 94);
             this.label44.Name = "label44";
             this.label44.Size = new System.Drawing.Size(53, 13);
             this.label44.TabIndex = 4;
@@ -430,7 +427,7 @@ namespace GARVIRIA
             // label45
             // 
             this.label45.AutoSize = true;
-            this.label45.Location = new System.Drawing.Point(MAX_SMS_ON_SIM, 68);
+            this.label45.Location = new System.Drawing.Point(10, 68);
             this.label45.Name = "label45";
             this.label45.Size = new System.Drawing.Size(55, 13);
             this.label45.TabIndex = 5;
@@ -459,7 +456,7 @@ namespace GARVIRIA
             // label42
             // 
             this.label42.AutoSize = true;
-            this.label42.Location = new System.Drawing.Point(MAX_SMS_ON_SIM, 45);
+            this.label42.Location = new System.Drawing.Point(10, 45);
             this.label42.Name = "label42";
             this.label42.Size = new System.Drawing.Size(32, 13);
             this.label42.TabIndex = 1;
@@ -468,7 +465,7 @@ namespace GARVIRIA
             // label43
             // 
             this.label43.AutoSize = true;
-            this.label43.Location = new System.Drawing.Point(MAX_SMS_ON_SIM, 19);
+            this.label43.Location = new System.Drawing.Point(10, 19);
             this.label43.Name = "label43";
             this.label43.Size = new System.Drawing.Size(38, 13);
             this.label43.TabIndex = 2;
@@ -511,7 +508,7 @@ namespace GARVIRIA
             // label8
             // 
             this.label8.AutoSize = true;
-            this.label8.Location = new System.Drawing.Point(MAX_SMS_ON_SIM, 55);
+            this.label8.Location = new System.Drawing.Point(10, 55);
             this.label8.Name = "label8";
             this.label8.Size = new System.Drawing.Size(32, 13);
             this.label8.TabIndex = 1;
@@ -520,7 +517,7 @@ namespace GARVIRIA
             // label11
             // 
             this.label11.AutoSize = true;
-            this.label11.Location = new System.Drawing.Point(MAX_SMS_ON_SIM, 26);
+            this.label11.Location = new System.Drawing.Point(10, 26);
             this.label11.Name = "label11";
             this.label11.Size = new System.Drawing.Size(38, 13);
             this.label11.TabIndex = 2;
@@ -822,7 +819,7 @@ namespace GARVIRIA
             this.comboBox_cfg_AutoInfoPeriod.Location = new System.Drawing.Point(586, 42);
             this.comboBox_cfg_AutoInfoPeriod.Name = "comboBox_cfg_AutoInfoPeriod";
             this.comboBox_cfg_AutoInfoPeriod.Size = new System.Drawing.Size(121, 21);
-            this.comboBox_cfg_AutoInfoPeriod.TabIndex = MAX_SMS_ON_SIM;
+            this.comboBox_cfg_AutoInfoPeriod.TabIndex = 10;
             this.comboBox_cfg_AutoInfoPeriod.Visible = false;
             this.comboBox_cfg_AutoInfoPeriod.SelectedIndexChanged += new System.EventHandler(this.comboBox_cfg_AutoInfoPeriod_SelectedIndexChanged);
             // 
@@ -1120,7 +1117,7 @@ namespace GARVIRIA
             // label28
             // 
             this.label28.AutoSize = true;
-            this.label28.Location = new System.Drawing.Point(MAX_SMS_ON_SIM, 102);
+            this.label28.Location = new System.Drawing.Point(10, 102);
             this.label28.Name = "label28";
             this.label28.Size = new System.Drawing.Size(32, 13);
             this.label28.TabIndex = 1;
@@ -1143,7 +1140,7 @@ namespace GARVIRIA
             this.numericUpDown_cfg_Narodmon_Period.Size = new System.Drawing.Size(53, 20);
             this.numericUpDown_cfg_Narodmon_Period.TabIndex = 1;
             this.numericUpDown_cfg_Narodmon_Period.Value = new decimal(new int[] {
-            MAX_SMS_ON_SIM,
+            10,
             0,
             0,
             0});
@@ -1151,7 +1148,7 @@ namespace GARVIRIA
             // label27
             // 
             this.label27.AutoSize = true;
-            this.label27.Location = new System.Drawing.Point(MAX_SMS_ON_SIM, 73);
+            this.label27.Location = new System.Drawing.Point(10, 73);
             this.label27.Name = "label27";
             this.label27.Size = new System.Drawing.Size(83, 13);
             this.label27.TabIndex = 2;
@@ -1171,7 +1168,7 @@ namespace GARVIRIA
             // checkBox_cfg_NarodmonSwitch
             // 
             this.checkBox_cfg_NarodmonSwitch.AutoSize = true;
-            this.checkBox_cfg_NarodmonSwitch.Location = new System.Drawing.Point(MAX_SMS_ON_SIM, 21);
+            this.checkBox_cfg_NarodmonSwitch.Location = new System.Drawing.Point(10, 21);
             this.checkBox_cfg_NarodmonSwitch.Name = "checkBox_cfg_NarodmonSwitch";
             this.checkBox_cfg_NarodmonSwitch.Size = new System.Drawing.Size(75, 17);
             this.checkBox_cfg_NarodmonSwitch.TabIndex = 0;
@@ -1181,7 +1178,7 @@ namespace GARVIRIA
             // label26
             // 
             this.label26.AutoSize = true;
-            this.label26.Location = new System.Drawing.Point(MAX_SMS_ON_SIM, 44);
+            this.label26.Location = new System.Drawing.Point(10, 44);
             this.label26.Name = "label26";
             this.label26.Size = new System.Drawing.Size(137, 13);
             this.label26.TabIndex = 2;
@@ -1445,7 +1442,7 @@ namespace GARVIRIA
             this.groupBox_cfg_TCP.Location = new System.Drawing.Point(480, 118);
             this.groupBox_cfg_TCP.Name = "groupBox_cfg_TCP";
             this.groupBox_cfg_TCP.Size = new System.Drawing.Size(269, 76);
-            this.groupBox_cfg_TCP.TabIndex = MAX_SMS_ON_SIM;
+            this.groupBox_cfg_TCP.TabIndex = 10;
             this.groupBox_cfg_TCP.TabStop = false;
             this.groupBox_cfg_TCP.Text = "Настройки адреса";
             // 
@@ -1847,7 +1844,7 @@ namespace GARVIRIA
             this.button_Abort.Location = new System.Drawing.Point(120, 180);
             this.button_Abort.Name = "button_Abort";
             this.button_Abort.Size = new System.Drawing.Size(79, 22);
-            this.button_Abort.TabIndex = MAX_SMS_ON_SIM;
+            this.button_Abort.TabIndex = 10;
             this.button_Abort.Text = "Отмена";
             this.button_Abort.UseVisualStyleBackColor = true;
             this.button_Abort.Visible = false;
@@ -2258,7 +2255,7 @@ namespace GARVIRIA
             // 
             // button_Connect
             // 
-            this.button_Connect.Location = new System.Drawing.Point(1011, MAX_SMS_ON_SIM);
+            this.button_Connect.Location = new System.Drawing.Point(1011, 10);
             this.button_Connect.Name = "button_Connect";
             this.button_Connect.Size = new System.Drawing.Size(84, 23);
             this.button_Connect.TabIndex = 4;
@@ -2268,7 +2265,7 @@ namespace GARVIRIA
             // 
             // textBox_Timeout
             // 
-            this.textBox_Timeout.Location = new System.Drawing.Point(752, MAX_SMS_ON_SIM);
+            this.textBox_Timeout.Location = new System.Drawing.Point(752, 10);
             this.textBox_Timeout.MaxLength = 4;
             this.textBox_Timeout.Name = "textBox_Timeout";
             this.textBox_Timeout.Size = new System.Drawing.Size(47, 20);
@@ -2291,7 +2288,7 @@ namespace GARVIRIA
             "38400",
             "57600",
             "115200"});
-            this.comboBox_BaudRate.Location = new System.Drawing.Point(628, MAX_SMS_ON_SIM);
+            this.comboBox_BaudRate.Location = new System.Drawing.Point(628, 10);
             this.comboBox_BaudRate.Name = "comboBox_BaudRate";
             this.comboBox_BaudRate.Size = new System.Drawing.Size(65, 21);
             this.comboBox_BaudRate.TabIndex = 2;
@@ -2299,7 +2296,7 @@ namespace GARVIRIA
             // comboBox_ComPort
             // 
             this.comboBox_ComPort.FormattingEnabled = true;
-            this.comboBox_ComPort.Location = new System.Drawing.Point(489, MAX_SMS_ON_SIM);
+            this.comboBox_ComPort.Location = new System.Drawing.Point(489, 10);
             this.comboBox_ComPort.Name = "comboBox_ComPort";
             this.comboBox_ComPort.Size = new System.Drawing.Size(68, 21);
             this.comboBox_ComPort.TabIndex = 1;
@@ -2430,7 +2427,7 @@ namespace GARVIRIA
             "Com1",
             "Com2",
             "Com3"});
-            this.comboBox_MeterCom.Location = new System.Drawing.Point(737, MAX_SMS_ON_SIM);
+            this.comboBox_MeterCom.Location = new System.Drawing.Point(737, 10);
             this.comboBox_MeterCom.Name = "comboBox_MeterCom";
             this.comboBox_MeterCom.Size = new System.Drawing.Size(85, 21);
             this.comboBox_MeterCom.TabIndex = 37;
@@ -2464,7 +2461,7 @@ namespace GARVIRIA
             // 
             // button_MekSettings
             // 
-            this.button_MekSettings.Location = new System.Drawing.Point(354, MAX_SMS_ON_SIM);
+            this.button_MekSettings.Location = new System.Drawing.Point(354, 10);
             this.button_MekSettings.Name = "button_MekSettings";
             this.button_MekSettings.Size = new System.Drawing.Size(130, 23);
             this.button_MekSettings.TabIndex = 33;
@@ -2475,7 +2472,7 @@ namespace GARVIRIA
             // button_DirectSettings
             // 
             this.button_DirectSettings.Enabled = false;
-            this.button_DirectSettings.Location = new System.Drawing.Point(501, MAX_SMS_ON_SIM);
+            this.button_DirectSettings.Location = new System.Drawing.Point(501, 10);
             this.button_DirectSettings.Name = "button_DirectSettings";
             this.button_DirectSettings.Size = new System.Drawing.Size(130, 23);
             this.button_DirectSettings.TabIndex = 32;
@@ -2508,7 +2505,7 @@ namespace GARVIRIA
             this.numericUpDown_DirectTime.Size = new System.Drawing.Size(49, 20);
             this.numericUpDown_DirectTime.TabIndex = 31;
             this.numericUpDown_DirectTime.Value = new decimal(new int[] {
-            MAX_SMS_ON_SIM,
+            10,
             0,
             0,
             0});

@@ -696,8 +696,8 @@ namespace GARVIRIA
         }
         /// <summary>
         /// Timer-driven variant of ReadAnswer. Each empty tick increments DirectTimeout, and any
-        /// data resets it to zero. The reply is handled once more than MAX_SMS_ON_SIM empty ticks
-        /// have passed in a row.
+        /// data resets it to zero. The reply is handled once more than 10 empty ticks have passed
+        /// in a row.
         /// </summary>
         private void directTimer_Tick(object sender, EventArgs e)
         {
@@ -708,7 +708,7 @@ namespace GARVIRIA
                 DirectReceiveMessage += str;
             } else {
                 DirectTimeout++;
-                if (DirectTimeout > MAX_SMS_ON_SIM) {
+                if (DirectTimeout > 10) {
                     DirectTimer.Enabled = false;
                     if (DirectReceiveMessage.Length > 0) {
                         InitDirectMessage(DirectReceiveMessage);

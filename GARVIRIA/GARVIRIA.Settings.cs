@@ -563,7 +563,7 @@ namespace GARVIRIA
 				while (idx < pdu.UserDataLength/2 && idx < pData.Length && (idx*2) + 1 < pdu.UserDataText.Length){
 					char c = pdu.UserDataText[(idx*2)];
 					if (c > 0x39){
-						c -= (char)(0x41-MAX_SMS_ON_SIM);
+						c -= (char)(0x41-10);
 					}
 					else{
 						c -= (char)0x30;
@@ -572,7 +572,7 @@ namespace GARVIRIA
 					
 					c = pdu.UserDataText[(idx*2) + 1];
 					if (c > 0x39){
-						c -= (char)(0x41-MAX_SMS_ON_SIM);
+						c -= (char)(0x41-10);
 					}
 					else{
 						c -= (char)0x30;
@@ -596,7 +596,7 @@ namespace GARVIRIA
 				while (idx < pdu.Length/2 && idx < pData.Length){
 					char c = pdu[(idx*2)];
 					if (c > 0x39){
-						c -= (char)(0x41-MAX_SMS_ON_SIM);
+						c -= (char)(0x41-10);
 					}
 					else{
 						c -= (char)0x30;
@@ -605,7 +605,7 @@ namespace GARVIRIA
 					
 					c = pdu[(idx*2) + 1];
 					if (c > 0x39){
-						c -= (char)(0x41-MAX_SMS_ON_SIM);
+						c -= (char)(0x41-10);
 					}
 					else{
 						c -= (char)0x30;
