@@ -24,7 +24,7 @@ namespace GARVIRIA.Tests
 		{
 			Ui.Run(form =>
 			{
-				var texts = Ui.Answer(() => Ui.Get<ToolStripButton>(form, "toolStripButton1").PerformClick());
+				var texts = Ui.Answer(() => Ui.Get<ToolStripButton>(form, "toolStripButton_About").PerformClick());
 				Assert.Contains("CE GSM Configurator", texts[0]);
 				Assert.Contains("1.0.0.0", texts[0]);
 			});

@@ -149,7 +149,7 @@ namespace GARVIRIA.Tests
 				Ui.Get<CheckBox>(form, "checkBox_cfg_GPRS").Checked = true;
 				Ui.Get<RadioButton>(form, "radioButton_cfg_DinamicIP").Checked = true;
 				Ui.Get<CheckBox>(form, "checkButton_cfg_DinamicIP_CENC").Checked = false;
-				Ui.Get<ComboBox>(form, "comboBox_сfg_Band").SelectedIndex = 2;
+				Ui.Get<ComboBox>(form, "comboBox_cfg_Band").SelectedIndex = 2;
 				Ui.Get<CheckBox>(form, "checkBox_cfg_NTP").Checked = true;
 				Ui.Get<NumericUpDown>(form, "numericUpDown_cfg_Ntp_Zone").Value = -5;
 				foreach (var text in texts)
@@ -165,7 +165,7 @@ namespace GARVIRIA.Tests
 				Assert.True(Ui.Get<CheckBox>(form, "checkBox_cfg_CSD").Checked);
 				Assert.True(Ui.Get<RadioButton>(form, "radioButton_cfg_DinamicIP").Checked);
 				Assert.False(Ui.Get<CheckBox>(form, "checkButton_cfg_DinamicIP_CENC").Checked);
-				Assert.Equal(2, Ui.Get<ComboBox>(form, "comboBox_сfg_Band").SelectedIndex);
+				Assert.Equal(2, Ui.Get<ComboBox>(form, "comboBox_cfg_Band").SelectedIndex);
 				Assert.True(Ui.Get<CheckBox>(form, "checkBox_cfg_NTP").Checked);
 				Assert.Equal(-5, Ui.Get<NumericUpDown>(form, "numericUpDown_cfg_Ntp_Zone").Value);
 				Assert.True(Ui.Get<CheckBox>(form, "checkBox_sendUserCfg").Checked);
@@ -183,7 +183,7 @@ namespace GARVIRIA.Tests
 					{
 						Assert.True((bool)Ui.Call(form, "SetModemMode", (eModemMode)((band << 4) | (int)mode)));
 						Assert.Equal(mode, Ui.Call(form, "GetModemMode"));
-						Assert.Equal(band, Ui.Get<ComboBox>(form, "comboBox_сfg_Band").SelectedIndex);
+						Assert.Equal(band, Ui.Get<ComboBox>(form, "comboBox_cfg_Band").SelectedIndex);
 					}
 				}
 				Assert.False((bool)Ui.Call(form, "SetModemMode", (eModemMode)0x1F));
@@ -202,14 +202,14 @@ namespace GARVIRIA.Tests
 				Ui.Get<TextBox>(form, "textBox_cfg_ApnName").Text = "internet";
 				Ui.Get<TextBox>(form, "textBox_cfg_Port").Text = "4001";
 				Ui.Get<TextBox>(form, "textBox_cfg_UserNumber").Text = "+79001112233";
-				Ui.Get<ComboBox>(form, "comboBox_сfg_Band").SelectedIndex = 1;
+				Ui.Get<ComboBox>(form, "comboBox_cfg_Band").SelectedIndex = 1;
 				Ui.Get<CheckBox>(form, "checkBox_cfg_Geo").Checked = true;
 				Ui.Get<NumericUpDown>(form, "numericUpDown_cfg_Geo_Period").Value = 77;
 				List<string> sms = CreateSms(form);
 
 				Ui.Get<ToolStripButton>(form, "toolStripButton_ClearSettings").PerformClick();
 				Ui.Get<TextBox>(form, "textBox_cfg_UserNumber").Text = "";
-				Ui.Get<ComboBox>(form, "comboBox_сfg_Band").SelectedIndex = 0;
+				Ui.Get<ComboBox>(form, "comboBox_cfg_Band").SelectedIndex = 0;
 				Ui.Get<NumericUpDown>(form, "numericUpDown_cfg_Geo_Period").Value = 5;
 				byte result = 0;
 				foreach (string s in sms)
@@ -220,7 +220,7 @@ namespace GARVIRIA.Tests
 				Assert.Equal("4001", Ui.Get<TextBox>(form, "textBox_cfg_Port").Text);
 				Assert.Equal("+79001112233", Ui.Get<TextBox>(form, "textBox_cfg_UserNumber").Text);
 				Assert.True(Ui.Get<CheckBox>(form, "checkBox_cfg_GPRS").Checked);
-				Assert.Equal(1, Ui.Get<ComboBox>(form, "comboBox_сfg_Band").SelectedIndex);
+				Assert.Equal(1, Ui.Get<ComboBox>(form, "comboBox_cfg_Band").SelectedIndex);
 				Assert.Equal(77, Ui.Get<NumericUpDown>(form, "numericUpDown_cfg_Geo_Period").Value);
 
 				// an unknown work mode makes the block refused

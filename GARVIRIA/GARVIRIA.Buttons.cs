@@ -19,8 +19,6 @@ namespace GARVIRIA
         	ushort cnt = 0;
         	bool end = false;
         	byte decode_flag = 0;
-        	decode_flag = 0;
-        	cnt = 0;
         	if(cmd_data[cnt] == 1)
         	{
         		cnt++;    
@@ -131,7 +129,7 @@ namespace GARVIRIA
 	        					{
         				        	u16_tmp = (ushort)(cmd_data[cnt] << 0x08 | cmd_data[cnt + 1]);
             				        numericUpDown_cfg_Timeout.Value = u16_tmp;
-					                Stupid_numericUpDown(numericUpDown_cfg_Timeout);
+					                RefreshNumericUpDown(numericUpDown_cfg_Timeout);
             						cnt += 2;
 					            	checkBox_sendMainCfg.Checked = true;
 	        					}
@@ -139,7 +137,7 @@ namespace GARVIRIA
 	        				case 46:
 	        					{
                 					numericUpDown_cfg_TimeInit.Value = cmd_data[cnt];
-    					            Stupid_numericUpDown(numericUpDown_cfg_TimeInit);
+    					            RefreshNumericUpDown(numericUpDown_cfg_TimeInit);
 						            cnt++;
 					            	checkBox_sendMainCfg.Checked = true;
 	        					}
@@ -148,17 +146,16 @@ namespace GARVIRIA
 	        					{
         				        	byte ntp_sw = cmd_data[cnt];
 					                cnt++;
-					                u16_tmp = (ushort)(cmd_data[cnt] << 0x08 | cmd_data[cnt+1]);
-					                ushort u16_tmp2 = u16_tmp;
+					                ushort ntp_period = (ushort)(cmd_data[cnt] << 0x08 | cmd_data[cnt+1]);
 					                cnt+=2;
 					                byte ntp_zone = cmd_data[cnt];
 					                cnt++;
 					                string ntp_url = GetStringParam(0, cmd_data, ref cnt);
 	        						checkBox_cfg_NtpSwitch.Checked = (ntp_sw == 1 ? true : false);
-	        						numericUpDown_cfg_Ntp_Period.Value = u16_tmp2;
-	        						Stupid_numericUpDown(numericUpDown_cfg_Ntp_Period);
+	        						numericUpDown_cfg_Ntp_Period.Value = ntp_period;
+	        						RefreshNumericUpDown(numericUpDown_cfg_Ntp_Period);
 	        						numericUpDown_cfg_Ntp_Zone.Value = (sbyte)ntp_zone;
-	        						Stupid_numericUpDown(numericUpDown_cfg_Ntp_Zone);
+	        						RefreshNumericUpDown(numericUpDown_cfg_Ntp_Zone);
 	        						textBox_cfg_Ntp_Url.Text = ntp_url;
 	        						checkBox_cfg_NTP.Checked = true;
 	        						checkBox_sendMainCfg.Checked = true;
@@ -168,12 +165,11 @@ namespace GARVIRIA
 	        					{
         				        	byte geo_sw = cmd_data[cnt];
 					                cnt++;
-					                u16_tmp = (ushort)(cmd_data[cnt] << 0x08 | cmd_data[cnt+1]);
-					                ushort u16_tmp2 = u16_tmp;
+					                ushort geo_period = (ushort)(cmd_data[cnt] << 0x08 | cmd_data[cnt+1]);
 					                cnt+=2;
 	        						checkBox_cfg_GeoSwitch.Checked = (geo_sw == 1 ? true : false);
-	        						numericUpDown_cfg_Geo_Period.Value = u16_tmp2;
-	        						Stupid_numericUpDown(numericUpDown_cfg_Geo_Period);
+	        						numericUpDown_cfg_Geo_Period.Value = geo_period;
+	        						RefreshNumericUpDown(numericUpDown_cfg_Geo_Period);
 	        						checkBox_cfg_Geo.Checked = true;
 					            	checkBox_sendMainCfg.Checked = true;
 	        					}
@@ -182,18 +178,16 @@ namespace GARVIRIA
 	        					{
         				        	byte narodmon_sw = cmd_data[cnt];
 					                cnt++;
-					                u16_tmp = (ushort)(cmd_data[cnt] << 0x08 | cmd_data[cnt+1]);
-					                ushort u16_tmp2 = u16_tmp;
+					                ushort narodmon_period = (ushort)(cmd_data[cnt] << 0x08 | cmd_data[cnt+1]);
 					                cnt+=2;
-					                u16_tmp = (ushort)(cmd_data[cnt] << 0x08 | cmd_data[cnt+1]);
-					                ushort u16_tmp3 = u16_tmp;
+					                ushort narodmon_port = (ushort)(cmd_data[cnt] << 0x08 | cmd_data[cnt+1]);
 					                cnt+=2;
 					                string narodmon_url = GetStringParam(0, cmd_data, ref cnt);
 					                
 	        						checkBox_cfg_NarodmonSwitch.Checked = (narodmon_sw == 1 ? true : false);
-	        						numericUpDown_cfg_Narodmon_Period.Value = u16_tmp2;
-	        						Stupid_numericUpDown(numericUpDown_cfg_Narodmon_Period);
-	        						textBox_cfg_Narodmon_Port.Text = u16_tmp3.ToString();
+	        						numericUpDown_cfg_Narodmon_Period.Value = narodmon_period;
+	        						RefreshNumericUpDown(numericUpDown_cfg_Narodmon_Period);
+	        						textBox_cfg_Narodmon_Port.Text = narodmon_port.ToString();
 	        						textBox_cfg_Narodmon_Url.Text = narodmon_url;
 	        						checkBox_cfg_Narodmon.Checked = true;
 	        						checkBox_sendMainCfg.Checked = true;
@@ -218,25 +212,23 @@ namespace GARVIRIA
 	        					break;
           						case 60:
 	        					{
-        				        	byte pass_sw = cmd_data[cnt];
+        				        	byte balance_sw = cmd_data[cnt];
 					                cnt++;
-					                u16_tmp = (ushort)(cmd_data[cnt] << 0x08 | cmd_data[cnt+1]);
-					                ushort u16_tmp2 = u16_tmp;
+					                ushort balance_period = (ushort)(cmd_data[cnt] << 0x08 | cmd_data[cnt+1]);
 					                cnt+=2;
-					                u16_tmp = (ushort)(cmd_data[cnt] << 0x08 | cmd_data[cnt+1]);
-					                ushort u16_tmp3 = u16_tmp;
+					                ushort balance_threshold = (ushort)(cmd_data[cnt] << 0x08 | cmd_data[cnt+1]);
 					                cnt+=2;
 					                
 					                string ussd_str = GetStringParam(0, cmd_data, ref cnt);
-					                string war_str = GetStringParam(0, cmd_data, ref cnt);
+					                string template_str = GetStringParam(0, cmd_data, ref cnt);
 
-	        						checkBox_cfg_BalanceEnable.Checked = (pass_sw == 1 ? true : false);
-	        						numericUpDown_cfg_BalanceUpdatePeriod.Value = u16_tmp2;
-	        						Stupid_numericUpDown(numericUpDown_cfg_BalanceUpdatePeriod);
-	        						numericUpDown_cfg_BalanceTreshold.Value = u16_tmp3;
-	        						Stupid_numericUpDown(numericUpDown_cfg_BalanceTreshold);
+	        						checkBox_cfg_BalanceEnable.Checked = (balance_sw == 1 ? true : false);
+	        						numericUpDown_cfg_BalanceUpdatePeriod.Value = balance_period;
+	        						RefreshNumericUpDown(numericUpDown_cfg_BalanceUpdatePeriod);
+	        						numericUpDown_cfg_BalanceTreshold.Value = balance_threshold;
+	        						RefreshNumericUpDown(numericUpDown_cfg_BalanceTreshold);
 	        						textBox_cfg_BalanceUssd.Text = ussd_str;
-	        						textBox_cfg_BalanceTemplate.Text = war_str;
+	        						textBox_cfg_BalanceTemplate.Text = template_str;
 	        						checkBox_sendUserCfg.Checked = true;
 	        					}
 	        					break;
@@ -248,8 +240,7 @@ namespace GARVIRIA
 					                cnt++;
 	        						byte ainfo_upt = cmd_data[cnt];
 					                cnt++;
-					                u16_tmp = (ushort)(cmd_data[cnt] << 0x08 | cmd_data[cnt+1]);
-					                ushort u16_tmp2 = u16_tmp;
+					                ushort ainfo_params = (ushort)(cmd_data[cnt] << 0x08 | cmd_data[cnt+1]);
 					                cnt+=2;
 
 	        						checkBox_cfg_AutoInfoEnable.Checked = (ainfo_en == 1 ? true : false);
@@ -262,13 +253,13 @@ namespace GARVIRIA
 	        							comboBox_cfg_AutoInfoPeriod.SelectedIndex = 1;
 	        						}
 	        						numericUpDown_cfg_AutoInfoUpdatePoint.Value = ainfo_upt;
-	        						Stupid_numericUpDown(numericUpDown_cfg_AutoInfoUpdatePoint);
-	        						checkBox_cfg_AutoInfo_Balance.Checked = ((u16_tmp2 & 0x01) > 0);
-	        						checkBox_cfg_AutoInfo_ETotal.Checked = ((u16_tmp2 & 0x02) > 0);
-	        						checkBox_cfg_AutoInfo_ET1.Checked = ((u16_tmp2 & 0x04) > 0);
-	        						checkBox_cfg_AutoInfo_ET2.Checked = ((u16_tmp2 & 0x08) > 0);
-	        						checkBox_cfg_AutoInfo_ET3.Checked = ((u16_tmp2 & 0x10) > 0);
-	        						checkBox_cfg_AutoInfo_ET4.Checked = ((u16_tmp2 & 0x20) > 0);
+	        						RefreshNumericUpDown(numericUpDown_cfg_AutoInfoUpdatePoint);
+	        						checkBox_cfg_AutoInfo_Balance.Checked = ((ainfo_params & 0x01) > 0);
+	        						checkBox_cfg_AutoInfo_ETotal.Checked = ((ainfo_params & 0x02) > 0);
+	        						checkBox_cfg_AutoInfo_ET1.Checked = ((ainfo_params & 0x04) > 0);
+	        						checkBox_cfg_AutoInfo_ET2.Checked = ((ainfo_params & 0x08) > 0);
+	        						checkBox_cfg_AutoInfo_ET3.Checked = ((ainfo_params & 0x10) > 0);
+	        						checkBox_cfg_AutoInfo_ET4.Checked = ((ainfo_params & 0x20) > 0);
 	        						checkBox_sendUserCfg.Checked = true;
 	        					}
 	        					break;
@@ -583,9 +574,8 @@ namespace GARVIRIA
             	
                 if (cmd_id == (int)eModemCommands.SetBand)
                 {
-					int cmd = cmd_id;
 					int param = comboBox_Params.SelectedIndex + 1;
-                    if (AcceptSettings(cmd, param.ToString()) == false)
+                    if (AcceptSettings(cmd_id, param.ToString()) == false)
                     {
                         return;
                     }
@@ -841,13 +831,13 @@ namespace GARVIRIA
                 oldSmsQuantity = connection.ReadMessages(PhoneMessageStatus.All, GetPrefferedSMSMessageStorage()).Length;
                 toolStripStatusLabel_SmsQuantity.Text = oldSmsQuantity.ToString();
                 button_DeleteAll.Enabled = false;
-                oldSmsQuantityZ = connection.GetMessageMemoryStatusAll(GetPrefferedSMSMessageStorage()).Used;
+                oldSmsQuantityAll = connection.GetMessageMemoryStatusAll(GetPrefferedSMSMessageStorage()).Used;
             }
             catch (Exception exc)
             {
                 WriteReport(exc.Message);
                 oldSmsQuantity = 0;
-                oldSmsQuantityZ = 0;
+                oldSmsQuantityAll = 0;
                 button_DeleteAll.Enabled = true;
             }
 

@@ -47,8 +47,8 @@ namespace GARVIRIA
             this.checkBox_ch_server = new System.Windows.Forms.CheckBox();
             this.checkBox_ch_csd = new System.Windows.Forms.CheckBox();
             this.groupBox_cfg_Band = new System.Windows.Forms.GroupBox();
-            this.comboBox_сfg_Band = new System.Windows.Forms.ComboBox();
-            this.groupBox_сfg_GsmType = new System.Windows.Forms.GroupBox();
+            this.comboBox_cfg_Band = new System.Windows.Forms.ComboBox();
+            this.groupBox_cfg_GsmType = new System.Windows.Forms.GroupBox();
             this.comboBox_GsmType = new System.Windows.Forms.ComboBox();
             this.groupBox_cfg_User = new System.Windows.Forms.GroupBox();
             this.checkBox_cfg_AutoInfo_ET4 = new System.Windows.Forms.CheckBox();
@@ -190,7 +190,7 @@ namespace GARVIRIA
             this.toolStripButton_DirectAccess = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripButton_FindModems = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButton_About = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripButton_ClearSettings = new System.Windows.Forms.ToolStripButton();
             this.toolStripButton_LoadSettings = new System.Windows.Forms.ToolStripButton();
@@ -221,7 +221,7 @@ namespace GARVIRIA
             this.groupBox_cnf_3G_btl.SuspendLayout();
             this.groupBox_cnf_3G.SuspendLayout();
             this.groupBox_cfg_Band.SuspendLayout();
-            this.groupBox_сfg_GsmType.SuspendLayout();
+            this.groupBox_cfg_GsmType.SuspendLayout();
             this.groupBox_cfg_User.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDown_cfg_AutoInfoUpdatePoint)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDown_cfg_BalanceTreshold)).BeginInit();
@@ -297,7 +297,7 @@ namespace GARVIRIA
             this.tabPage_Params.Controls.Add(this.groupBox_cnf_3G_btl);
             this.tabPage_Params.Controls.Add(this.groupBox_cnf_3G);
             this.tabPage_Params.Controls.Add(this.groupBox_cfg_Band);
-            this.tabPage_Params.Controls.Add(this.groupBox_сfg_GsmType);
+            this.tabPage_Params.Controls.Add(this.groupBox_cfg_GsmType);
             this.tabPage_Params.Controls.Add(this.groupBox_cfg_User);
             this.tabPage_Params.Controls.Add(this.groupBox_cfg_Bluetooth);
             this.tabPage_Params.Controls.Add(this.groupBox_cfg_Dop);
@@ -627,7 +627,7 @@ namespace GARVIRIA
             // 
             // groupBox_cfg_Band
             // 
-            this.groupBox_cfg_Band.Controls.Add(this.comboBox_сfg_Band);
+            this.groupBox_cfg_Band.Controls.Add(this.comboBox_cfg_Band);
             this.groupBox_cfg_Band.Location = new System.Drawing.Point(263, 200);
             this.groupBox_cfg_Band.Name = "groupBox_cfg_Band";
             this.groupBox_cfg_Band.Size = new System.Drawing.Size(211, 49);
@@ -635,31 +635,31 @@ namespace GARVIRIA
             this.groupBox_cfg_Band.TabStop = false;
             this.groupBox_cfg_Band.Text = "Частотный диапазон";
             // 
-            // comboBox_сfg_Band
+            // comboBox_cfg_Band
             // 
-            this.comboBox_сfg_Band.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBox_сfg_Band.FormattingEnabled = true;
-            this.comboBox_сfg_Band.Items.AddRange(new object[] {
+            this.comboBox_cfg_Band.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBox_cfg_Band.FormattingEnabled = true;
+            this.comboBox_cfg_Band.Items.AddRange(new object[] {
             "Автоматический выбор",
             "900 МГц",
             "1800 МГц"});
-            this.comboBox_сfg_Band.Location = new System.Drawing.Point(9, 19);
-            this.comboBox_сfg_Band.Name = "comboBox_сfg_Band";
-            this.comboBox_сfg_Band.Size = new System.Drawing.Size(194, 21);
-            this.comboBox_сfg_Band.TabIndex = 0;
+            this.comboBox_cfg_Band.Location = new System.Drawing.Point(9, 19);
+            this.comboBox_cfg_Band.Name = "comboBox_cfg_Band";
+            this.comboBox_cfg_Band.Size = new System.Drawing.Size(194, 21);
+            this.comboBox_cfg_Band.TabIndex = 0;
             // 
-            // groupBox_сfg_GsmType
+            // groupBox_cfg_GsmType
             // 
-            this.groupBox_сfg_GsmType.BackColor = System.Drawing.Color.Transparent;
-            this.groupBox_сfg_GsmType.Controls.Add(this.comboBox_GsmType);
-            this.groupBox_сfg_GsmType.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.groupBox_сfg_GsmType.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.groupBox_сfg_GsmType.Location = new System.Drawing.Point(8, 6);
-            this.groupBox_сfg_GsmType.Name = "groupBox_сfg_GsmType";
-            this.groupBox_сfg_GsmType.Size = new System.Drawing.Size(249, 49);
-            this.groupBox_сfg_GsmType.TabIndex = 3;
-            this.groupBox_сfg_GsmType.TabStop = false;
-            this.groupBox_сfg_GsmType.Text = "Тип модуля";
+            this.groupBox_cfg_GsmType.BackColor = System.Drawing.Color.Transparent;
+            this.groupBox_cfg_GsmType.Controls.Add(this.comboBox_GsmType);
+            this.groupBox_cfg_GsmType.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.groupBox_cfg_GsmType.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.groupBox_cfg_GsmType.Location = new System.Drawing.Point(8, 6);
+            this.groupBox_cfg_GsmType.Name = "groupBox_cfg_GsmType";
+            this.groupBox_cfg_GsmType.Size = new System.Drawing.Size(249, 49);
+            this.groupBox_cfg_GsmType.TabIndex = 3;
+            this.groupBox_cfg_GsmType.TabStop = false;
+            this.groupBox_cfg_GsmType.Text = "Тип модуля";
             // 
             // comboBox_GsmType
             // 
@@ -2307,7 +2307,7 @@ namespace GARVIRIA
             this.toolStripButton_DirectAccess,
             this.toolStripSeparator2,
             this.toolStripButton_FindModems,
-            this.toolStripButton1,
+            this.toolStripButton_About,
             this.toolStripSeparator1,
             this.toolStripButton_ClearSettings,
             this.toolStripButton_LoadSettings,
@@ -2344,15 +2344,15 @@ namespace GARVIRIA
             this.toolStripButton_FindModems.Text = "Определить модем";
             this.toolStripButton_FindModems.Click += new System.EventHandler(this.button_Detect_Click);
             // 
-            // toolStripButton1
+            // toolStripButton_About
             // 
-            this.toolStripButton1.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-            this.toolStripButton1.Image = global::GARVIRIA.Properties.Resources.information_balloon;
-            this.toolStripButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripButton1.Name = "toolStripButton1";
-            this.toolStripButton1.Size = new System.Drawing.Size(102, 22);
-            this.toolStripButton1.Text = "О программе";
-            this.toolStripButton1.Click += new System.EventHandler(this.button_About_Click);
+            this.toolStripButton_About.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.toolStripButton_About.Image = global::GARVIRIA.Properties.Resources.information_balloon;
+            this.toolStripButton_About.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripButton_About.Name = "toolStripButton_About";
+            this.toolStripButton_About.Size = new System.Drawing.Size(102, 22);
+            this.toolStripButton_About.Text = "О программе";
+            this.toolStripButton_About.Click += new System.EventHandler(this.button_About_Click);
             // 
             // toolStripSeparator1
             // 
@@ -2640,7 +2640,7 @@ namespace GARVIRIA
             this.groupBox_cnf_3G.ResumeLayout(false);
             this.groupBox_cnf_3G.PerformLayout();
             this.groupBox_cfg_Band.ResumeLayout(false);
-            this.groupBox_сfg_GsmType.ResumeLayout(false);
+            this.groupBox_cfg_GsmType.ResumeLayout(false);
             this.groupBox_cfg_User.ResumeLayout(false);
             this.groupBox_cfg_User.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDown_cfg_AutoInfoUpdatePoint)).EndInit();
@@ -2737,8 +2737,8 @@ namespace GARVIRIA
         private System.Windows.Forms.CheckBox checkBox_ch_server;
         private System.Windows.Forms.CheckBox checkBox_ch_csd;
         private System.Windows.Forms.GroupBox groupBox_cfg_Band;
-        private System.Windows.Forms.ComboBox comboBox_сfg_Band;
-        private System.Windows.Forms.GroupBox groupBox_сfg_GsmType;
+        private System.Windows.Forms.ComboBox comboBox_cfg_Band;
+        private System.Windows.Forms.GroupBox groupBox_cfg_GsmType;
         private System.Windows.Forms.ComboBox comboBox_GsmType;
         private System.Windows.Forms.GroupBox groupBox_cfg_User;
         private System.Windows.Forms.CheckBox checkBox_cfg_AutoInfo_ET4;
@@ -2880,7 +2880,7 @@ namespace GARVIRIA
         private System.Windows.Forms.ToolStripButton toolStripButton_DirectAccess;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
         private System.Windows.Forms.ToolStripButton toolStripButton_FindModems;
-        private System.Windows.Forms.ToolStripButton toolStripButton1;
+        private System.Windows.Forms.ToolStripButton toolStripButton_About;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripButton toolStripButton_ClearSettings;
         private System.Windows.Forms.ToolStripButton toolStripButton_LoadSettings;

@@ -91,7 +91,7 @@ namespace GARVIRIA
         private void timer_Tick(object sender, EventArgs e)
         {
             int smsNum;
-            int smsA;
+            int smsAll;
             // waitInterval only moves while the countdown runs, so the timeout check below can
             // fire only in that state.
             if (!timerOff)
@@ -106,19 +106,19 @@ namespace GARVIRIA
                     // Two counters are read for the preferred storage. A change in either one
                     // counts as a new message.
                     smsNum = connection.GetMessageMemoryStatus(GetPrefferedSMSMessageStorage()).Used;
-                    smsA = connection.GetMessageMemoryStatusAll(GetPrefferedSMSMessageStorage()).Used;
+                    smsAll = connection.GetMessageMemoryStatusAll(GetPrefferedSMSMessageStorage()).Used;
                 }
                 catch (Exception ex)
                 {
                     smsNum = 0;
-                    smsA = 0;
+                    smsAll = 0;
                     WriteReport(ex.Message);
                 }
 
                 // The old counters are updated only after a successful read. A message that fails
                 // to read is therefore detected again on the next tick, unless the catch below
                 // stops the timer.
-                if (((smsNum > 0 && smsNum != oldSmsQuantity) || (smsA > 0 && smsA != oldSmsQuantityZ)))
+                if (((smsNum > 0 && smsNum != oldSmsQuantity) || (smsAll > 0 && smsAll != oldSmsQuantityAll)))
                 {
                     try
                     {
@@ -133,14 +133,14 @@ namespace GARVIRIA
                         }
                         else
                         {
-                            string storaj = GetPrefferedSMSMessageStorage();
+                            string storage = GetPrefferedSMSMessageStorage();
                             // Only "SM" and "ME" are swapped. Any other preferred storage name is
                             // read back as "SM".
-                            if (storaj == "SM")
-                                storaj = "ME";
+                            if (storage == "SM")
+                                storage = "ME";
                             else
-                                storaj = "SM";
-                            messages = connection.ReadMessages(PhoneMessageStatus.All, storaj);
+                                storage = "SM";
+                            messages = connection.ReadMessages(PhoneMessageStatus.All, storage);
                         }
 
                         toolStripStatusLabel_SmsQuantity.Text = messages.Length.ToString();
@@ -157,7 +157,7 @@ namespace GARVIRIA
                             ProcessIncomingMessage(decodedMessage);
                         }
                         oldSmsQuantity = smsNum;
-                        oldSmsQuantityZ = smsA;
+                        oldSmsQuantityAll = smsAll;
                     }
                     catch (Exception ex)
                     {
@@ -199,43 +199,43 @@ namespace GARVIRIA
         }
         #endregion
         //param external 3g modem
-        void modem3g_enabled_items_main(bool bbb)
+        void modem3g_enabled_items_main(bool enabled)
         {
-            groupBox_cfg_Mode.Enabled = bbb;
-            checkBox_cfg_Narodmon.Enabled = bbb;
-            checkBox_cfg_Geo.Enabled = bbb;
-            checkBox_cfg_Narodmon.Checked = bbb;
+            groupBox_cfg_Mode.Enabled = enabled;
+            checkBox_cfg_Narodmon.Enabled = enabled;
+            checkBox_cfg_Geo.Enabled = enabled;
+            checkBox_cfg_Narodmon.Checked = enabled;
 
-            groupBox_cfg_Geo.Enabled = bbb;
-            groupBox_cfg_Narodmon.Enabled = bbb;
-            checkBox_cfg_Geo.Checked = bbb;
+            groupBox_cfg_Geo.Enabled = enabled;
+            groupBox_cfg_Narodmon.Enabled = enabled;
+            checkBox_cfg_Geo.Checked = enabled;
 
-            textBox_cfg_UserPass.Enabled = bbb;
-            textBox_cfg_NewUserPass.Enabled = bbb;
-            checkBox_cfg_CheckUserPass.Enabled = bbb;
-            checkBox_cfg_Bluetooth.Checked = bbb;
-            groupBox_cfg_Band.Enabled = bbb;
-            groupBox_cfg_Dop.Enabled = bbb;
-            checkBox_cfg_NTP.Enabled = bbb;
+            textBox_cfg_UserPass.Enabled = enabled;
+            textBox_cfg_NewUserPass.Enabled = enabled;
+            checkBox_cfg_CheckUserPass.Enabled = enabled;
+            checkBox_cfg_Bluetooth.Checked = enabled;
+            groupBox_cfg_Band.Enabled = enabled;
+            groupBox_cfg_Dop.Enabled = enabled;
+            checkBox_cfg_NTP.Enabled = enabled;
         }
         /// <summary>
         /// Checks and enables the auto-info energy boxes together. The balance box is only enabled
         /// or disabled here, never checked.
         /// </summary>
-        void modem3g_enabled_items_user(bool bbb)
+        void modem3g_enabled_items_user(bool enabled)
         {
-            checkBox_cfg_AutoInfo_ETotal.Checked = bbb;
-            checkBox_cfg_AutoInfo_ET1.Checked = bbb;
-            checkBox_cfg_AutoInfo_ET2.Checked = bbb;
-            checkBox_cfg_AutoInfo_ET3.Checked = bbb;
-            checkBox_cfg_AutoInfo_ET4.Checked = bbb;
+            checkBox_cfg_AutoInfo_ETotal.Checked = enabled;
+            checkBox_cfg_AutoInfo_ET1.Checked = enabled;
+            checkBox_cfg_AutoInfo_ET2.Checked = enabled;
+            checkBox_cfg_AutoInfo_ET3.Checked = enabled;
+            checkBox_cfg_AutoInfo_ET4.Checked = enabled;
 
-            checkBox_cfg_AutoInfo_Balance.Enabled = bbb;
-            checkBox_cfg_AutoInfo_ETotal.Enabled = bbb;
-            checkBox_cfg_AutoInfo_ET1.Enabled = bbb;
-            checkBox_cfg_AutoInfo_ET2.Enabled = bbb;
-            checkBox_cfg_AutoInfo_ET3.Enabled = bbb;
-            checkBox_cfg_AutoInfo_ET4.Enabled = bbb;
+            checkBox_cfg_AutoInfo_Balance.Enabled = enabled;
+            checkBox_cfg_AutoInfo_ETotal.Enabled = enabled;
+            checkBox_cfg_AutoInfo_ET1.Enabled = enabled;
+            checkBox_cfg_AutoInfo_ET2.Enabled = enabled;
+            checkBox_cfg_AutoInfo_ET3.Enabled = enabled;
+            checkBox_cfg_AutoInfo_ET4.Enabled = enabled;
         }
         private void comboBox_GsmType_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -405,15 +405,15 @@ namespace GARVIRIA
                 comboBox_Command.SelectedIndex = 0;
             }
         }
-        void modem3g_enabled_main(bool bbb) {
-            textBox_cfg_IP.Enabled = bbb;
-            groupBox_cnf_3G.Enabled = bbb;
-            groupBox_cnf_3G_server.Enabled = bbb;
-            groupBox_cnf_3G_btl.Enabled = bbb;
+        void modem3g_enabled_main(bool enabled) {
+            textBox_cfg_IP.Enabled = enabled;
+            groupBox_cnf_3G.Enabled = enabled;
+            groupBox_cnf_3G_server.Enabled = enabled;
+            groupBox_cnf_3G_btl.Enabled = enabled;
 
-            groupBox_cfg_Dop.Enabled = bbb;
-            groupBox_cfg_NTP.Enabled = bbb;
-            groupBox_cfg_Timeout.Enabled = bbb;
+            groupBox_cfg_Dop.Enabled = enabled;
+            groupBox_cfg_NTP.Enabled = enabled;
+            groupBox_cfg_Timeout.Enabled = enabled;
         }
         /// <summary>
         /// For index 2 this handler only toggles the main 3G groups and re-checks their channels,

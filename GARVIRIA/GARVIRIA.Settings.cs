@@ -37,7 +37,7 @@ namespace GARVIRIA
 					meterSettings.WorkMode = (byte)modemMode;
 					
 					// Частота
-					meterSettings.GsmBand = (byte)comboBox_сfg_Band.SelectedIndex;
+					meterSettings.GsmBand = (byte)comboBox_cfg_Band.SelectedIndex;
 					// *** GPRS параметры ****
 					meterSettings.AccessPointName = ReplaceZ(textBox_cfg_ApnName.Text); 
 					meterSettings.AccessPointLogin = ReplaceZ(textBox_cfg_ApnUser.Text);
@@ -208,7 +208,7 @@ namespace GARVIRIA
 			}
 			catch (Exception e)
 			{
-				MessageBox.Show(this, (e).Message , "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				MessageBox.Show(this, e.Message , "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				
 				return false;
 			}
@@ -458,16 +458,15 @@ namespace GARVIRIA
 		}
 		
 		private void ReadParamFromSim(){
-			string originator = "SM";
 			try{
-				DecodedShortMessage[] intResult = this.connection.ReadMessages(PhoneMessageStatus.All, originator);
-				toolStripStatusLabel_SmsQuantity.Text = intResult.Length.ToString();
+				DecodedShortMessage[] messages = this.connection.ReadMessages(PhoneMessageStatus.All, "SM");
+				toolStripStatusLabel_SmsQuantity.Text = messages.Length.ToString();
 				byte sms_read_cnt = 0;
-				foreach(DecodedShortMessage strResult in intResult){
+				foreach(DecodedShortMessage message in messages){
 					
-					if (strResult.Status == PhoneMessageStatus.StoredUnsent){
+					if (message.Status == PhoneMessageStatus.StoredUnsent){
 						//выбор модема по адресу
-						SmsSubmitPdu smsPdu = (SmsSubmitPdu)strResult.Data;
+						SmsSubmitPdu smsPdu = (SmsSubmitPdu)message.Data;
 						if (smsPdu.DestinationAddress == "+71234567890"){
 							comboBox_GsmType.SelectedIndex = 0;
 							checkBox_sendMainCfg.Checked = false;
@@ -495,19 +494,19 @@ namespace GARVIRIA
 						}
 						
 						
-						byte[] pData = PreDecodeSettings(strResult.Data, false);
+						byte[] pData = PreDecodeSettings(message.Data, false);
 						sms_read_cnt |= DecodeSettings(pData);
 					}
-					else if (strResult.Status == PhoneMessageStatus.ReceivedUnread && sms_read_cnt < 2){
+					else if (message.Status == PhoneMessageStatus.ReceivedUnread && sms_read_cnt < 2){
 						comboBox_GsmType.SelectedIndex = 2;
 						checkBox_sendMainCfg.Checked = false;
 						checkBox_sendUserCfg.Checked = true;
-						byte[] pData = PreDecodeSettings(strResult.Data, true);
+						byte[] pData = PreDecodeSettings(message.Data, true);
 						sms_read_cnt |= DecodeSettings(pData);
 					}
 					
 				}
-				WriteReport("Прочитано сообщений: " + intResult.Length);
+				WriteReport("Прочитано сообщений: " + messages.Length);
 				if (sms_read_cnt != 0){
 					MessageBox.Show(this, "Настройки прочитаны!" , "Информация!", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
@@ -540,7 +539,7 @@ namespace GARVIRIA
 			return s;
 		}
 		
-		private void Stupid_numericUpDown(NumericUpDown n){
+		private void RefreshNumericUpDown(NumericUpDown n){
 			decimal val = n.Value;
 			if (val != n.Maximum){
 				n.Value = n.Maximum;
@@ -559,7 +558,6 @@ namespace GARVIRIA
 			}
 			else{
 				pData = new byte[80];
-				idx = 0;
 				while (idx < pdu.UserDataLength/2 && idx < pData.Length && (idx*2) + 1 < pdu.UserDataText.Length){
 					char c = pdu.UserDataText[(idx*2)];
 					if (c > 0x39){
@@ -592,7 +590,6 @@ namespace GARVIRIA
 			}
 			else{
 				pData = new byte[500];
-				idx = 0;
 				while (idx < pdu.Length/2 && idx < pData.Length){
 					char c = pdu[(idx*2)];
 					if (c > 0x39){

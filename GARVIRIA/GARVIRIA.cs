@@ -31,7 +31,7 @@ namespace GARVIRIA
 		private int waitInterval;
 		private bool timerOff;
 		private int oldSmsQuantity;
-		private int oldSmsQuantityZ;
+		private int oldSmsQuantityAll;
 		private string DirectReceiveMessage = "";
 		private int DirectTimeout;
 		private OnModemConnected onModemConnected;
@@ -62,7 +62,7 @@ namespace GARVIRIA
 			lastConnectionSettingsFilename = Path.Combine(appSettingsFolder, "LastConnectionSettings.dat");
 			phonesFilename = Path.Combine(appSettingsFolder, "Phones.txt");
 
-			comboBox_сfg_Band.SelectedIndex = 0;
+			comboBox_cfg_Band.SelectedIndex = 0;
 			try
 			{
 				if (File.Exists(lastMeterSettingsFilename))
@@ -237,7 +237,7 @@ namespace GARVIRIA
 			if (!Enum.IsDefined(typeof(eModemMode), workMode))
 				return false;
 
-			comboBox_сfg_Band.SelectedIndex = (byte)mode >> 4;
+			comboBox_cfg_Band.SelectedIndex = (byte)mode >> 4;
 			checkBox_cfg_CSD.Checked = workMode == eModemMode.MODEM_MODE__CSD || workMode == eModemMode.MODEM_MODE__STA_CSD ||
 				workMode == eModemMode.MODEM_MODE__DYN_CENC_CSD || workMode == eModemMode.MODEM_MODE__DYN_CSD;
 			checkBox_cfg_GPRS.Checked = workMode != eModemMode.MODEM_MODE__SMS && workMode != eModemMode.MODEM_MODE__CSD;
