@@ -191,11 +191,9 @@ namespace GARVIRIA
 				throw (new Exception("Не открыт порт")); 
 			
 			UInt32 SC = 0; 
-			string ss = sendstr; 
 			// The character count equals the byte count because the ASCII encoding is one byte per
 			// character.
-			UInt32 ss1 = (UInt32)sendstr.Length; 
-			int ResultCode = SendStringComm(ss, ss1, ref SC); 
+			int ResultCode = SendStringComm(sendstr, (UInt32)sendstr.Length, ref SC); 
 			if (ResultCode != 0) 
 				throw (new Exception(GetErrorDescription(ResultCode))); 
 		} 

@@ -110,8 +110,7 @@ namespace SMStextCreator
             // The prefix is the digit count, not counting the F filler, followed by the 91 type
             // byte. For example, "+12345" becomes "12345F", then "2143F5", and the result is
             // "05912143F5".
-            string s1 = s.Replace("F", "").Length.ToString("X2") + "91" + s;
-            return s1;
+            return s.Replace("F", "").Length.ToString("X2") + "91" + s;
         }
 
         public string GetConvertedSms(string smsToConvert)
@@ -201,14 +200,14 @@ namespace SMStextCreator
                         {
                             // Values are decimal text. Text that is not a number, or is out of the
                             // byte or UInt16 range, throws and stops the whole build.
-                            byte val = Convert.ToByte(Convert.ToByte(meterSettings[paramIdx].s_value));
+                            byte val = Convert.ToByte(meterSettings[paramIdx].s_value);
                             sw.Write(val.ToString("X2"));
                         }
                         if ((meterSettings[paramIdx].param == eModuleParam.PARAM_TIMEOUT) ||
                              (meterSettings[paramIdx].param == eModuleParam.PARAM_MAIN_PORT) ||
                              meterSettings[paramIdx].param == eModuleParam.PARAM_TCP_PORT_SERVER)
                         {
-                            UInt16 val = Convert.ToUInt16(Convert.ToUInt16(meterSettings[paramIdx].s_value));
+                            UInt16 val = Convert.ToUInt16(meterSettings[paramIdx].s_value);
                             sw.Write(val.ToString("X4"));
                         }
                         if (meterSettings[paramIdx].param == eModuleParam.PARAM_BTL)
@@ -221,7 +220,7 @@ namespace SMStextCreator
 
                             if (param.Length == 2)
                             {
-                                UInt16 val = Convert.ToUInt16(Convert.ToUInt16(param[0]));
+                                UInt16 val = Convert.ToUInt16(param[0]);
                                 sw.Write(val.ToString("X4"));
                                 WriteStringParamToStream(gsmType, param[1], GetStrFieldMaxLength(meterSettings[paramIdx].param), sw);
                             }
@@ -232,7 +231,7 @@ namespace SMStextCreator
 
                             if (param.Length == 5)
                             {
-                                UInt16 val = Convert.ToUInt16(Convert.ToUInt16(param[0]));
+                                UInt16 val = Convert.ToUInt16(param[0]);
                                 sw.Write(val.ToString("X4"));
                                 WriteStringParamToStream(gsmType, param[1], GetStrFieldMaxLength(meterSettings[paramIdx].param), sw);
                                 WriteStringParamToStream(gsmType, param[2], MQTTFieldLenght, sw);
@@ -263,7 +262,7 @@ namespace SMStextCreator
 
                             if (param.Length == 2)
                             {
-                                byte val = Convert.ToByte(Convert.ToByte(param[0]));
+                                byte val = Convert.ToByte(param[0]);
                                 sw.Write(val.ToString("X2"));
 
                                 // Writes the character codes of the first four characters of the
@@ -271,7 +270,7 @@ namespace SMStextCreator
                                 // a code of 255 or less.
                                 for (int i = 0; i < 4; i++)
                                 {
-                                    val = Convert.ToByte(Convert.ToByte(param[1][i]));
+                                    val = Convert.ToByte(param[1][i]);
                                     sw.Write(val.ToString("X2"));
                                 }
                             }
@@ -282,14 +281,14 @@ namespace SMStextCreator
 
                             if (param.Length == 4)
                             {
-                                byte val = Convert.ToByte(Convert.ToByte(param[0]));
+                                byte val = Convert.ToByte(param[0]);
                                 sw.Write(val.ToString("X2"));
-                                UInt16 val16 = Convert.ToUInt16(Convert.ToUInt16(param[1]));
+                                UInt16 val16 = Convert.ToUInt16(param[1]);
                                 sw.Write(val16.ToString("X4"));
 
                                 // Hex of a negative sbyte is its two's complement. For example, -3
                                 // is written as FD.
-                                sbyte sval = Convert.ToSByte(Convert.ToSByte(param[2]));
+                                sbyte sval = Convert.ToSByte(param[2]);
                                 sw.Write(sval.ToString("X2"));
 
                                 WriteStringParamToStream(gsmType, param[3], GetStrFieldMaxLength(meterSettings[paramIdx].param), sw);
@@ -301,10 +300,10 @@ namespace SMStextCreator
 
                             if (param.Length == 2)
                             {
-                                byte val = Convert.ToByte(Convert.ToByte(param[0]));
+                                byte val = Convert.ToByte(param[0]);
                                 sw.Write(val.ToString("X2"));
 
-                                UInt16 val16 = Convert.ToUInt16(Convert.ToUInt16(param[1]));
+                                UInt16 val16 = Convert.ToUInt16(param[1]);
                                 sw.Write(val16.ToString("X4"));
 
                             }
@@ -315,13 +314,13 @@ namespace SMStextCreator
 
                             if (param.Length == 4)
                             {
-                                byte val = Convert.ToByte(Convert.ToByte(param[0]));
+                                byte val = Convert.ToByte(param[0]);
                                 sw.Write(val.ToString("X2"));
 
-                                UInt16 val16 = Convert.ToUInt16(Convert.ToUInt16(param[1]));
+                                UInt16 val16 = Convert.ToUInt16(param[1]);
                                 sw.Write(val16.ToString("X4"));
 
-                                val16 = Convert.ToUInt16(Convert.ToUInt16(param[2]));
+                                val16 = Convert.ToUInt16(param[2]);
                                 sw.Write(val16.ToString("X4"));
 
                                 WriteStringParamToStream(gsmType, param[3], GetStrFieldMaxLength(meterSettings[paramIdx].param), sw);
@@ -334,7 +333,7 @@ namespace SMStextCreator
 
                             if (param.Length == 2)
                             {
-                                byte val = Convert.ToByte(Convert.ToByte(param[0]));
+                                byte val = Convert.ToByte(param[0]);
                                 sw.Write(val.ToString("X2"));
 
                                 WriteStringParamToStream(gsmType, param[1], GetStrFieldMaxLength(meterSettings[paramIdx].param), sw);
@@ -347,13 +346,13 @@ namespace SMStextCreator
 
                             if (param.Length == 5)
                             {
-                                byte val = Convert.ToByte(Convert.ToByte(param[0]));
+                                byte val = Convert.ToByte(param[0]);
                                 sw.Write(val.ToString("X2"));
 
-                                UInt16 val16 = Convert.ToUInt16(Convert.ToUInt16(param[1]));
+                                UInt16 val16 = Convert.ToUInt16(param[1]);
                                 sw.Write(val16.ToString("X4"));
 
-                                val16 = Convert.ToUInt16(Convert.ToUInt16(param[2]));
+                                val16 = Convert.ToUInt16(param[2]);
                                 sw.Write(val16.ToString("X4"));
 
                                 WriteStringParamToStream(gsmType, param[3], GetStrFieldMaxLength(meterSettings[paramIdx].param), sw);
@@ -367,16 +366,16 @@ namespace SMStextCreator
 
                             if (param.Length == 4)
                             {
-                                byte val = Convert.ToByte(Convert.ToByte(param[0]));
+                                byte val = Convert.ToByte(param[0]);
                                 sw.Write(val.ToString("X2"));
 
-                                val = Convert.ToByte(Convert.ToByte(param[1]));
+                                val = Convert.ToByte(param[1]);
                                 sw.Write(val.ToString("X2"));
 
-                                val = Convert.ToByte(Convert.ToByte(param[2]));
+                                val = Convert.ToByte(param[2]);
                                 sw.Write(val.ToString("X2"));
 
-                                UInt16 val16 = Convert.ToUInt16(Convert.ToUInt16(param[3]));
+                                UInt16 val16 = Convert.ToUInt16(param[3]);
                                 sw.Write(val16.ToString("X4"));
 
                             }
@@ -437,11 +436,10 @@ namespace SMStextCreator
                     StringBuilder oneSms = new StringBuilder();
                     WriteSmsBeginning(gsmType, sw);
 
-                    // 0x22.ToString() is "34", the decimal form of PARAM_MODE. That command is
-                    // sent like the mode setting: its ID, then one byte. Any other command goes
-                    // after 2F as one byte, followed by a 16-bit argument, which is 0 when
-                    // parameters is empty.
-                    if (command != 0x22.ToString())
+                    // The command "34", the decimal form of PARAM_MODE, is sent like the mode
+                    // setting: its ID, then one byte. Any other command goes after 2F as one
+                    // byte, followed by a 16-bit argument, which is 0 when parameters is empty.
+                    if (command != ((byte)eModuleParam.PARAM_MODE).ToString())
                     {
                         sw.Write("2F");
                         byte val1 = Convert.ToByte(command);
@@ -449,7 +447,7 @@ namespace SMStextCreator
                         UInt16 value;
                         if (parameters.Length != 0)
                         {
-                            value = Convert.ToUInt16(Convert.ToUInt16(parameters));
+                            value = Convert.ToUInt16(parameters);
                         }
                         else
                         {
