@@ -34,11 +34,11 @@ namespace GARVIRIA
 	        				ushort u16_tmp = 0;
 	        				byte cmd_id = cmd_data[cnt];
 	        				cnt++;
-	        				switch (cmd_id)
+	        				switch ((eModuleParam)cmd_id)
 	        				{
-	        				case 42:
+	        				case eModuleParam.PARAM_NEW_ADMIN_PSW:
 	        					{
-	        						if(comboBox_GsmType.SelectedIndex == 0)
+	        						if(comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_1)
 	        						{
 	        							ushort str_max_len = (ushort)SmsTextCreator.GetStrFieldMaxLength(eModuleParam.PARAM_NEW_ADMIN_PSW);
 	        							textBox_cfg_NewAdminPass.Text = GetStringParam(str_max_len, cmd_data, ref cnt);
@@ -50,7 +50,7 @@ namespace GARVIRIA
             						checkBox_sendMainCfg.Checked = true;
 	        					}
 	        					break;
-	        				case 34:
+	        				case eModuleParam.PARAM_MODE:
 	        					{
 	        						byte mode = cmd_data[cnt];
 	        						cnt++;
@@ -61,9 +61,9 @@ namespace GARVIRIA
             						checkBox_sendMainCfg.Checked = true;
 	        					}
 	        					break;
-        					case 35:
+        					case eModuleParam.PARAM_APN_NAME:
 	        					{
-	        						if(comboBox_GsmType.SelectedIndex == 0)
+	        						if(comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_1)
 	        						{
 	        							ushort str_max_len = (ushort)SmsTextCreator.GetStrFieldMaxLength(eModuleParam.PARAM_APN_NAME);
 	        							textBox_cfg_ApnName.Text = GetStringParam(str_max_len, cmd_data, ref cnt);
@@ -75,9 +75,9 @@ namespace GARVIRIA
 	            					checkBox_sendMainCfg.Checked = true;
 	        					}
 	        					break;
-        					case 36:
+        					case eModuleParam.PARAM_APN_USER:
 	        					{
-	        						if(comboBox_GsmType.SelectedIndex == 0)
+	        						if(comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_1)
 	        						{
 	        							ushort str_max_len = (ushort)textBox_cfg_ApnUser.MaxLength;
 	        							textBox_cfg_ApnUser.Text = GetStringParam(str_max_len, cmd_data, ref cnt);
@@ -89,9 +89,9 @@ namespace GARVIRIA
 				            		checkBox_sendMainCfg.Checked = true;
 	        					}
 	        					break;
-        					case 37:
+        					case eModuleParam.PARAM_APN_PSW:
 	        					{
-	        						if(comboBox_GsmType.SelectedIndex == 0)
+	        						if(comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_1)
 	        						{
 	        							ushort str_max_len = (ushort)textBox_cfg_ApnPass.MaxLength;
 	        							textBox_cfg_ApnPass.Text = GetStringParam(str_max_len, cmd_data, ref cnt);
@@ -103,9 +103,9 @@ namespace GARVIRIA
 	            					checkBox_sendMainCfg.Checked = true;
 	        					}
 	        					break;
-	        				case 38:
+	        				case eModuleParam.PARAM_MAIN_IP:
 	        					{
-	        						if(comboBox_GsmType.SelectedIndex == 0)
+	        						if(comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_1)
 	        						{
 	        							ushort str_max_len = (ushort)SmsTextCreator.GetStrFieldMaxLength(eModuleParam.PARAM_MAIN_IP);
 	        							textBox_cfg_IP.Text = GetStringParam(str_max_len, cmd_data, ref cnt);
@@ -117,7 +117,7 @@ namespace GARVIRIA
 					            	checkBox_sendMainCfg.Checked = true;
 	        					}
 	        					break;
-		           			case 39:
+		           			case eModuleParam.PARAM_MAIN_PORT:
 	        					{
         				        	u16_tmp = (ushort)(cmd_data[cnt] << 0x08 | cmd_data[cnt + 1]);
             				        textBox_cfg_Port.Text = u16_tmp.ToString();
@@ -125,7 +125,7 @@ namespace GARVIRIA
 					            	checkBox_sendMainCfg.Checked = true;
 	        					}
 	        					break;
-          						case 40:
+          						case eModuleParam.PARAM_TIMEOUT:
 	        					{
         				        	u16_tmp = (ushort)(cmd_data[cnt] << 0x08 | cmd_data[cnt + 1]);
             				        numericUpDown_cfg_Timeout.Value = u16_tmp;
@@ -134,7 +134,7 @@ namespace GARVIRIA
 					            	checkBox_sendMainCfg.Checked = true;
 	        					}
             					break;
-	        				case 46:
+	        				case eModuleParam.PARAM_CLOCK_REINIT_INTERVAL:
 	        					{
                 					numericUpDown_cfg_TimeInit.Value = cmd_data[cnt];
     					            RefreshNumericUpDown(numericUpDown_cfg_TimeInit);
@@ -142,7 +142,7 @@ namespace GARVIRIA
 					            	checkBox_sendMainCfg.Checked = true;
 	        					}
 	        					break;
-          						case 43:
+          						case eModuleParam.PARAM_NTP:
 	        					{
         				        	byte ntp_sw = cmd_data[cnt];
 					                cnt++;
@@ -161,7 +161,7 @@ namespace GARVIRIA
 	        						checkBox_sendMainCfg.Checked = true;
 	        					}
 	        					break;
-          						case 44:
+          						case eModuleParam.PARAM_GEO:
 	        					{
         				        	byte geo_sw = cmd_data[cnt];
 					                cnt++;
@@ -174,7 +174,7 @@ namespace GARVIRIA
 					            	checkBox_sendMainCfg.Checked = true;
 	        					}
 	        					break;
-          						case 45:
+          						case eModuleParam.PARAM_NARODMON:
 	        					{
         				        	byte narodmon_sw = cmd_data[cnt];
 					                cnt++;
@@ -193,13 +193,13 @@ namespace GARVIRIA
 	        						checkBox_sendMainCfg.Checked = true;
 	        					}
 	        					break;
-	        				case 58:
+	        				case eModuleParam.PARAM_NEW_USER_PASS:
 	        					{
         							textBox_cfg_NewUserPass.Text = GetStringParam(0, cmd_data, ref cnt);
 									checkBox_sendUserCfg.Checked = true;
 	        					}
 	        					break;
-          						case 59:
+          						case eModuleParam.PARAM_USER_NUMBER:
 	        					{
         				        	byte pass_sw = cmd_data[cnt];
 					                cnt++;
@@ -210,7 +210,7 @@ namespace GARVIRIA
 	        						checkBox_sendUserCfg.Checked = true;
 	        					}
 	        					break;
-          						case 60:
+          						case eModuleParam.PARAM_BALANCE:
 	        					{
         				        	byte balance_sw = cmd_data[cnt];
 					                cnt++;
@@ -232,7 +232,7 @@ namespace GARVIRIA
 	        						checkBox_sendUserCfg.Checked = true;
 	        					}
 	        					break;
-	        				case 61:
+	        				case eModuleParam.PARAM_AUTO_INFO:
 	        					{
 	        						byte ainfo_en = cmd_data[cnt];
 					                cnt++;
@@ -263,8 +263,8 @@ namespace GARVIRIA
 	        						checkBox_sendUserCfg.Checked = true;
 	        					}
 	        					break;
-          						case 67:
-          							if(comboBox_GsmType.SelectedIndex == 2)
+          						case eModuleParam.PARAM_TCP_PORT_SERVER:
+          							if(comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_3G)
 	        						{
         				       		 	u16_tmp = (ushort)(cmd_data[cnt] << 0x08 | cmd_data[cnt + 1]);
             				        	textBox_cfg_3G_server_port.Text = u16_tmp.ToString();
@@ -272,8 +272,8 @@ namespace GARVIRIA
 					            		checkBox_sendMainCfg.Checked = true;
             						}
 	        					break;
-          						case 68:
-          							if(comboBox_GsmType.SelectedIndex == 2)
+          						case eModuleParam.PARAM_SETTING_3G:
+          							if(comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_3G)
 	        						{
 	        							byte channels = cmd_data[cnt];
 	        							cnt++;
@@ -313,7 +313,7 @@ namespace GARVIRIA
 	        							checkBox_sendMainCfg.Checked = true;
 										decode_flag = 0x01;
 	        						}
-	        						if(comboBox_GsmType.SelectedIndex == 3)
+	        						if(comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_IoT)
 	        						{
 	        							byte channels = cmd_data[cnt];
 	        							cnt++;
@@ -355,8 +355,8 @@ namespace GARVIRIA
 	        						}
 	        						
 	        						break;
-  										case 66:
-  											if(comboBox_GsmType.SelectedIndex == 2 ||comboBox_GsmType.SelectedIndex == 3)
+  										case eModuleParam.PARAM_BTL:
+  											if(comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_3G ||comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_IoT)
 	        								{
 	        									u16_tmp = (ushort)(cmd_data[cnt] << 0x08 | cmd_data[cnt + 1]);
 	            								textBox_cfg_3G_btl_port.Text = u16_tmp.ToString();
@@ -366,8 +366,8 @@ namespace GARVIRIA
 					            				checkBox_sendMainCfg.Checked = true;
 	        								}
         								break;
-  										case 82:
-  											if(comboBox_GsmType.SelectedIndex == 3)
+  										case eModuleParam.PARAM_IOT_MQTT:
+  											if(comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_IoT)
 	        								{
 	        									u16_tmp = (ushort)(cmd_data[cnt] << 0x08 | cmd_data[cnt + 1]);
 	            								textBox_cfg_iot_mqtt_port.Text = u16_tmp.ToString();

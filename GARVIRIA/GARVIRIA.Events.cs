@@ -265,7 +265,7 @@ namespace GARVIRIA
 
             // Index 0 allows only commands, not the user configuration. Its command list has four
             // entries instead of two.
-            if (comboBox_GsmType.SelectedIndex == 0)
+            if (comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_1)
             {
                 numericUpDown_cfg_TimeInit.Enabled = false;
                 checkBox_sendUserCfg.Checked = false;
@@ -288,7 +288,7 @@ namespace GARVIRIA
                 comboBox_Command.Items.Add("Выбрать рабочий диапазон частот");
                 comboBox_Command.SelectedIndex = 0;
             }
-            if (comboBox_GsmType.SelectedIndex == 1 || comboBox_GsmType.SelectedIndex == 4)
+            if (comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_2 || comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_3)
             {
                 numericUpDown_cfg_TimeInit.Enabled = true;
                 checkBox_sendUserCfg.Enabled = true;
@@ -307,7 +307,7 @@ namespace GARVIRIA
             }
             // For index 4 the balance auto-info is unavailable. The period and threshold are fixed
             // at 1440 and 1, overriding what the shared block left there.
-            if (comboBox_GsmType.SelectedIndex == 4)
+            if (comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_3)
             {
                 checkBox_cfg_AutoInfo_Balance.Enabled = false;
                 checkBox_cfg_AutoInfo_Balance.CheckState = CheckState.Unchecked;
@@ -318,7 +318,7 @@ namespace GARVIRIA
             }
             // Index 1 keeps the balance options editable, with defaults of 1440 for the period and
             // 100 for the threshold.
-            if (comboBox_GsmType.SelectedIndex == 1)
+            if (comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_2)
             {
                 checkBox_cfg_AutoInfo_Balance.Enabled = true;
                 numericUpDown_cfg_BalanceUpdatePeriod.Value = 1440;
@@ -328,7 +328,7 @@ namespace GARVIRIA
             }
             // Index 2 sends both configuration parts together. The user part is forced on and
             // locked, and all channel checkboxes start checked.
-            if (comboBox_GsmType.SelectedIndex == 2)
+            if (comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_3G)
             {
                 numericUpDown_cfg_TimeInit.Enabled = false;
                 modem3g_enabled_items_user(false);
@@ -361,7 +361,7 @@ namespace GARVIRIA
             }
             // Index 3 swaps the 3G groups for the IoT and MQTT groups. The main part is always
             // sent and locked, and the user part is never sent.
-            if (comboBox_GsmType.SelectedIndex == 3) {
+            if (comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_IoT) {
                 textBox_cfg_ApnUser.MaxLength = 32;
                 textBox_cfg_ApnPass.MaxLength = 32;
                 numericUpDown_cfg_TimeInit.Enabled = false;
@@ -421,7 +421,7 @@ namespace GARVIRIA
         /// </summary>
         private void checkBox_sendMainCfg_CheckedChanged(object sender, EventArgs e)
         {
-            if (comboBox_GsmType.SelectedIndex == 2) {
+            if (comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_3G) {
                 if (checkBox_sendMainCfg.Checked) {
                     modem3g_enabled_main(true);
                     checkBox_ch_csd.Checked = true;
@@ -446,12 +446,12 @@ namespace GARVIRIA
 
             // For types 1 and 4, each optional group also depends on its own checkbox and on GPRS
             // being on. Type 0 keeps them all disabled.
-            if (comboBox_GsmType.SelectedIndex == 1 || comboBox_GsmType.SelectedIndex == 4) {
+            if (comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_2 || comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_3) {
                 groupBox_cfg_Dop.Enabled = checkBox_cfg_GPRS.Checked & checkBox_sendMainCfg.Checked;
                 groupBox_cfg_NTP.Enabled = checkBox_cfg_NTP.Checked & checkBox_cfg_GPRS.Checked & checkBox_sendMainCfg.Checked;
                 groupBox_cfg_Geo.Enabled = checkBox_cfg_Geo.Checked & checkBox_cfg_GPRS.Checked & checkBox_sendMainCfg.Checked;
                 groupBox_cfg_Narodmon.Enabled = checkBox_cfg_Narodmon.Checked & checkBox_cfg_GPRS.Checked & checkBox_sendMainCfg.Checked;
-            } else if (comboBox_GsmType.SelectedIndex == 0) {
+            } else if (comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_1) {
                 groupBox_cfg_Dop.Enabled = false;
                 groupBox_cfg_NTP.Enabled = false;
                 groupBox_cfg_Geo.Enabled = false;
@@ -463,7 +463,7 @@ namespace GARVIRIA
         }
         private void checkBox_sendUserCfg_CheckedChanged(object sender, EventArgs e) {
             // Index 0 never enables the user group, because that type has no user configuration.
-            if (comboBox_GsmType.SelectedIndex >= 1) {
+            if (comboBox_GsmType.SelectedIndex >= (int)GsmType.GSM_2) {
                 groupBox_cfg_User.Enabled = checkBox_sendUserCfg.Checked;
             }
             button_SendParams.Enabled = checkBox_sendMainCfg.Checked | checkBox_sendUserCfg.Checked;
@@ -482,7 +482,7 @@ namespace GARVIRIA
                 radioButton_cfg_StaticIP.Checked = true;
             groupBox_cfg_GPRS.Enabled = checkBox_cfg_GPRS.Checked & checkBox_sendMainCfg.Checked;
             groupBox_cfg_TCP.Enabled = checkBox_cfg_GPRS.Checked & checkBox_sendMainCfg.Checked;
-            if (comboBox_GsmType.SelectedIndex == 1 || comboBox_GsmType.SelectedIndex == 4) {
+            if (comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_2 || comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_3) {
                 groupBox_cfg_Dop.Enabled = checkBox_cfg_GPRS.Checked & checkBox_sendMainCfg.Checked;
                 groupBox_cfg_NTP.Enabled = checkBox_cfg_NTP.Checked & checkBox_cfg_GPRS.Checked & checkBox_sendMainCfg.Checked;
                 groupBox_cfg_Geo.Enabled = checkBox_cfg_Geo.Checked & checkBox_cfg_GPRS.Checked & checkBox_sendMainCfg.Checked;
@@ -502,7 +502,7 @@ namespace GARVIRIA
         {
             // The 3G and NB-IoT types always keep the NTP group editable, whatever the checkbox
             // says.
-            if (comboBox_GsmType.SelectedIndex == 2 || comboBox_GsmType.SelectedIndex == 3)
+            if (comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_3G || comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_IoT)
                 groupBox_cfg_NTP.Enabled = true;
             else
                 groupBox_cfg_NTP.Enabled = checkBox_cfg_NTP.Checked & checkBox_cfg_GPRS.Checked & checkBox_sendMainCfg.Checked;
@@ -519,13 +519,13 @@ namespace GARVIRIA
         {
             // For index 2, the balance checkbox drives auto-info directly. Index 4 keeps balance
             // auto-info off regardless of this checkbox.
-            if (comboBox_GsmType.SelectedIndex == 2)
+            if (comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_3G)
             {
                 checkBox_cfg_AutoInfo_Balance.Checked = checkBox_cfg_BalanceEnable.Checked;
                 checkBox_cfg_AutoInfoEnable.Enabled = checkBox_cfg_BalanceEnable.Checked;
                 checkBox_cfg_AutoInfoEnable.Checked = checkBox_cfg_BalanceEnable.Checked;
             }
-            else if (comboBox_GsmType.SelectedIndex == 4)
+            else if (comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_3)
             {
                 checkBox_cfg_AutoInfo_Balance.Enabled = false;
                 checkBox_cfg_AutoInfo_Balance.CheckState = CheckState.Unchecked;
@@ -660,8 +660,8 @@ namespace GARVIRIA
             // Direct mode does not use index 0, so it switches to index 4 and reloads the protocol
             // and port settings from the settings folder.
             if (isDirectMode) {
-                if (comboBox_GsmType.SelectedIndex == 0) {
-                    comboBox_GsmType.SelectedIndex = 4;
+                if (comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_1) {
+                    comboBox_GsmType.SelectedIndex = (int)GsmType.GSM_3;
                 }
                 mek.LoadSettings(appSettingsFolder + "\\Mek.cfg");
                 comm.LoadSettings(appSettingsFolder + "\\DrtRS232.cfg");
@@ -673,7 +673,7 @@ namespace GARVIRIA
         }
         void NBIoT_DirectCheck(string message) {
             // Only the read-settings command on the NB-IoT type is decoded here.
-            if ((comboBox_GsmType.SelectedIndex != 3) || (comboBox_Command.SelectedIndex != 1)) return;
+            if ((comboBox_GsmType.SelectedIndex != (int)GsmType.GSM_IoT) || (comboBox_Command.SelectedIndex != 1)) return;
             int indexS = message.IndexOf("01");
             int indexD = message.IndexOf("02");
             int indexE = message.IndexOf("1703");
@@ -755,11 +755,11 @@ namespace GARVIRIA
         /// index does not change it and raises no event.
         /// </summary>
         private void GARVIRIA_Load(object sender, EventArgs e) {
-            comboBox_GsmType.SelectedIndex = 0;
+            comboBox_GsmType.SelectedIndex = (int)GsmType.GSM_1;
             UpdateSelectedGsmTypeIndex();
-            comboBox_GsmType.SelectedIndex = 1;
+            comboBox_GsmType.SelectedIndex = (int)GsmType.GSM_2;
             UpdateSelectedGsmTypeIndex();
-            comboBox_GsmType.SelectedIndex = 4;
+            comboBox_GsmType.SelectedIndex = (int)GsmType.GSM_3;
             UpdateSelectedGsmTypeIndex();
         }
 

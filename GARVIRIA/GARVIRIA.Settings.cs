@@ -53,7 +53,7 @@ namespace GARVIRIA
 					// *** Смена пароля ADMIN
 					meterSettings.NewAdminPassword = ReplaceZ(textBox_cfg_NewAdminPass.Text);
 					//*********** 3G модем ********
-					if (meterSettings.ModuleType == 2){
+					if (meterSettings.ModuleType == (int)GsmType.GSM_3G){
 						meterSettings.TCPPortServer = textBox_cfg_3G_server_port.Text;
 						meterSettings.Settings3G = (byte)comboBox_3g_network.SelectedIndex;
 						if (checkBox_ch_csd.Checked){
@@ -77,7 +77,7 @@ namespace GARVIRIA
 					}
 					//***********************
 					//*********** NB IoT модем ********
-					if (meterSettings.ModuleType == 3){
+					if (meterSettings.ModuleType == (int)GsmType.GSM_IoT){
 						meterSettings.Settings3G = 0;
 						if (checkBox_ch_cenc_iot.Checked){
 							if (radioButton_cenc_client.Checked){
@@ -362,7 +362,7 @@ namespace GARVIRIA
 		void button_AcceptSettings_Click(object sender, EventArgs e)
 		{
 			if (AcceptSettings(-1, String.Empty)){
-				if (comboBox_GsmType.SelectedIndex == 3 && isDirectMode == false ){
+				if (comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_IoT && isDirectMode == false ){
 					MessageBox.Show(this, "Данная команда поддержана только для канала прямого доступа." , "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return;
 				}
@@ -468,27 +468,27 @@ namespace GARVIRIA
 						//выбор модема по адресу
 						SmsSubmitPdu smsPdu = (SmsSubmitPdu)message.Data;
 						if (smsPdu.DestinationAddress == "+71234567890"){
-							comboBox_GsmType.SelectedIndex = 0;
+							comboBox_GsmType.SelectedIndex = (int)GsmType.GSM_1;
 							checkBox_sendMainCfg.Checked = false;
 							checkBox_sendUserCfg.Checked = false;
 						}
 						else if (smsPdu.DestinationAddress == "+71234567891"){
-							comboBox_GsmType.SelectedIndex = 1;
+							comboBox_GsmType.SelectedIndex = (int)GsmType.GSM_2;
 							checkBox_sendMainCfg.Checked = false;
 							checkBox_sendUserCfg.Checked = false;
 						}
 						else if (smsPdu.DestinationAddress == "+71234567892"){
-							comboBox_GsmType.SelectedIndex = 2;
+							comboBox_GsmType.SelectedIndex = (int)GsmType.GSM_3G;
 							checkBox_sendMainCfg.Checked = false;
 							checkBox_sendUserCfg.Checked = true;
 						}
 						else if (smsPdu.DestinationAddress == "+71234567893"){
-							comboBox_GsmType.SelectedIndex = 3;
+							comboBox_GsmType.SelectedIndex = (int)GsmType.GSM_IoT;
 							checkBox_sendMainCfg.Checked = false;
 							checkBox_sendUserCfg.Checked = false;
 						}
 						else if (smsPdu.DestinationAddress == "+71234567894"){
-							comboBox_GsmType.SelectedIndex = 4;
+							comboBox_GsmType.SelectedIndex = (int)GsmType.GSM_3;
 							checkBox_sendMainCfg.Checked = false;
 							checkBox_sendUserCfg.Checked = false;
 						}
@@ -498,7 +498,7 @@ namespace GARVIRIA
 						sms_read_cnt |= DecodeSettings(pData);
 					}
 					else if (message.Status == PhoneMessageStatus.ReceivedUnread && sms_read_cnt < 2){
-						comboBox_GsmType.SelectedIndex = 2;
+						comboBox_GsmType.SelectedIndex = (int)GsmType.GSM_3G;
 						checkBox_sendMainCfg.Checked = false;
 						checkBox_sendUserCfg.Checked = true;
 						byte[] pData = PreDecodeSettings(message.Data, true);

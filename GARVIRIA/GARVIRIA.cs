@@ -165,7 +165,7 @@ namespace GARVIRIA
 			textBox_cfg_NewAdminPass.Text = meterSettings.NewAdminPassword;
 
 			byte settings3G = meterSettings.Settings3G;
-			if (meterSettings.ModuleType == 2)
+			if (meterSettings.ModuleType == (int)GsmType.GSM_3G)
 			{
 				textBox_cfg_3G_server_port.Text = meterSettings.TCPPortServer;
 				comboBox_3g_network.SelectedIndex = settings3G & 0x0F;
@@ -174,7 +174,7 @@ namespace GARVIRIA
 				checkBox_ch_cenc.Checked = (settings3G & 0x40) != 0;
 				checkBox_ch_btl.Checked = (settings3G & 0x80) != 0;
 			}
-			if (meterSettings.ModuleType == 3)
+			if (meterSettings.ModuleType == (int)GsmType.GSM_IoT)
 			{
 				checkBox_ch_cenc_iot.Checked = (settings3G & 0x09) != 0;
 				radioButton_cenc_server.Checked = (settings3G & 0x08) != 0;

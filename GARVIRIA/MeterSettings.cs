@@ -819,7 +819,7 @@ namespace GARVIRIA
 
             // In this branch SendMainSettings, SendUserSettings and isCmd are ignored. The full
             // network set is always sent, and settings3G bits 0 to 3 pick the extra servers.
-            if (moduleType == 3)
+            if (moduleType == (byte)SMStextCreator.eModuleType.GSM_TYPE_NBIOT)
             {
                 setting.param = SMStextCreator.eModuleParam.PARAM_ACCESS_PSW;
                 setting.s_value = adminPass;
@@ -926,7 +926,7 @@ namespace GARVIRIA
 
                 return modSettings;
             }
-            else if (moduleType == 2)
+            else if (moduleType == (byte)SMStextCreator.eModuleType.GSM_TYPE_3G)
             {
                 // In this branch the phone, balance and auto-information entries are sent on every
                 // call. Only the network group below depends on SendMainSettings.
@@ -1076,7 +1076,7 @@ namespace GARVIRIA
                     // Work modes 0 and 5 send no access point or server entries. Everything that
                     // depends on isWorkModeSet, such as NTP, location and monitoring, is then
                     // skipped as well.
-                    if (workMode != 0 && workMode != 5)
+                    if (workMode != (byte)eModemMode.MODEM_MODE__SMS && workMode != (byte)eModemMode.MODEM_MODE__CSD)
                     {
                         isWorkModeSet = true;
                         // The login and password are sent only together with a non-empty access
@@ -1098,7 +1098,7 @@ namespace GARVIRIA
 
                         // Only these modes carry a server address. The port below is sent for any
                         // mode other than 0 or 5 whenever it is non-empty.
-                        if (workMode == 1 || workMode == 3 || workMode == 6 || workMode == 7)
+                        if (workMode == (byte)eModemMode.MODEM_MODE__DYN_CENC || workMode == (byte)eModemMode.MODEM_MODE__DYN_CENC_CSD || workMode == (byte)eModemMode.MODEM_MODE__DYN || workMode == (byte)eModemMode.MODEM_MODE__DYN_CSD)
                         {
                             setting.param = SMStextCreator.eModuleParam.PARAM_MAIN_IP;
                             setting.s_value = ipAddr;
@@ -1114,7 +1114,7 @@ namespace GARVIRIA
                     }
                 }
 
-                if ( moduleType == 1 || moduleType == 4) //GENERAL PAL
+                if ( moduleType == (byte)SMStextCreator.eModuleType.GSM_TYPE_II || moduleType == (byte)SMStextCreator.eModuleType.GSM_TYPE_3) //GENERAL PAL
                 {
                     // The clock re-init value is sent with every main send for these types, even
                     // when the work mode is 0 or 5.
