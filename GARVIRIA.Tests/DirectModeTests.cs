@@ -9,8 +9,8 @@ using Xunit;
 namespace GARVIRIA.Tests
 {
 	/// <summary>
-	/// Direct access over the meter's own port (issue 5): the real form, the built Exchange
-	/// libraries and the meter stand-in on a pseudo-terminal.
+	/// Direct access over the meter's own port: the real form, the built Exchange libraries and
+	/// the meter stand-in on a pseudo-terminal.
 	/// </summary>
 	public class DirectModeTests
 	{
