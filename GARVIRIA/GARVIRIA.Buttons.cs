@@ -534,7 +534,7 @@ namespace GARVIRIA
 
             if (comboBox_Command.SelectedIndex > -1)
             {
-            	if((comboBox_GsmType.SelectedIndex == (int)(GsmType.GSM_2)) || (comboBox_GsmType.SelectedIndex == (int)(GsmType.GSM_3)))
+            	if((comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_2) || (comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_3))
             	{
 		            if (cmd_id > 0)
 		            {
@@ -542,7 +542,7 @@ namespace GARVIRIA
 		            }
 		        }
 		
-				if(comboBox_GsmType.SelectedIndex == (int)(GsmType.GSM_3G) && cmd_id > 0)
+				if(comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_3G && cmd_id > 0)
 				{
 					if(listBox_Phones.Items.Count > 1 && isDirectMode == false)
 					{
@@ -558,7 +558,7 @@ namespace GARVIRIA
 					cmd_id += 3;
 
 				}
-				if(comboBox_GsmType.SelectedIndex == (int)(GsmType.GSM_IoT))
+				if(comboBox_GsmType.SelectedIndex == (int)GsmType.GSM_IoT)
 				{
 					if(isDirectMode == false)
 					{

@@ -182,7 +182,7 @@ namespace GARVIRIA
                     MarkNumberInList(listBox_Phones.SelectedIndex, false);
                     if (listBox_Phones.SelectedIndex < listBox_Phones.Items.Count - 1)
                     {
-                        listBox_Phones.SelectedIndex = ++listBox_Phones.SelectedIndex;
+                        listBox_Phones.SelectedIndex++;
                         // Sending again restarts the countdown, so the list keeps advancing only
                         // while replies time out.
                         button_Send_Click(listBox_Phones.Items[listBox_Phones.SelectedIndex].ToString());
@@ -598,7 +598,7 @@ namespace GARVIRIA
         }
         void CheckDirectReceiveMessage() {
             if (DirectReceiveMessage.Length > 0) {
-                InitDirectMessage(DirectReceiveMessage);
+                ProcessDirectMessage(DirectReceiveMessage);
                 NBIoT_DirectCheck(DirectReceiveMessage);
             } else {
                 button_SendParams.Enabled = checkBox_sendMainCfg.Checked | checkBox_sendUserCfg.Checked;
@@ -711,7 +711,7 @@ namespace GARVIRIA
                 if (DirectTimeout > 10) {
                     DirectTimer.Enabled = false;
                     if (DirectReceiveMessage.Length > 0) {
-                        InitDirectMessage(DirectReceiveMessage);
+                        ProcessDirectMessage(DirectReceiveMessage);
                         NBIoT_DirectCheck(DirectReceiveMessage);
                     } else {
                         button_SendParams.Enabled = checkBox_sendMainCfg.Checked | checkBox_sendUserCfg.Checked;

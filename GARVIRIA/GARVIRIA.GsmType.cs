@@ -16,8 +16,8 @@ namespace GARVIRIA
         /// </summary>
         public static string CurrentDir = Environment.CurrentDirectory;
         /// <summary>
-        /// The numeric values are not in declaration order: GSM_3 is 4 while GSM_IoT is 3, so
-        /// compare by name rather than by position.
+        /// The values are the item indexes of comboBox_GsmType: GSM_3 is 4, after GSM_IoT, so
+        /// compare by name rather than by the number in the type's name.
         /// </summary>
         enum GsmType : int
         {

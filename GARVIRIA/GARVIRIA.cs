@@ -465,7 +465,7 @@ namespace GARVIRIA
 		#endregion
 
 		// Ответ счетчика в режиме прямого доступа
-		private void InitDirectMessage(string message)
+		private void ProcessDirectMessage(string message)
 		{
 			MeterResponse response = ReportResponse(message);
 			if (response.IsCorrect && messToSendIdx < convertedSmsList.Count)
